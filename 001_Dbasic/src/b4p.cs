@@ -110,8 +110,8 @@ public class b4p {
 			b4pdir = System.IO.Path.GetDirectoryName(
 				System.Reflection.Assembly.GetExecutingAssembly().GetName().CodeBase);
 			cPPC = "true";
-			if (b4pdir.StartsWith("file:\\")) {
-				b4pdir = b4pdir.Remove(0, 6);
+			if (b4pdir.StartsWith("file:")) {
+				b4pdir = b4pdir.Remove(0, b4pdir.StartsWith("file:\\") ? 6 : 5);
 				if (System.Environment.OSVersion.Platform != System.PlatformID.WinCE) {
 					cPPC = "false";
 				}
@@ -854,6 +854,7 @@ public class b4p {
 			__main_sqlcmd.CommandText = "SELECT * FROM Main WHERE AppID='"
 				+ (var__main_appid == null ? "" : var__main_appid.Replace("'", "''")) + "'";
 			__main_sqlread.Value = __main_sqlcmd.ExecuteReader();
+			__main_sqlread.ReadNextRow();
 			var__main_app[3] = System.Convert.ToString(__main_sqlread
 				.GetValue(3), cul);
 			string appId = var__main_app[3];
@@ -1266,6 +1267,32 @@ public class b4p {
 					== bool.Parse("false".ToLower(cul))) {
 				CEnhancedObject.htShemotAzamim.Add(__main_sqlcmd, "__main_sqlcmd");
 			}
+			htControls.Remove("__main_progressbar");
+			__main_progressbar = new ProgressBar.ProgressBar(CEnhancedObject.GetControlStringOrRef(
+				"main", "FrmLoading"), System.Convert.ToInt32((5 * (var__main_vga == ""
+				? 0 : double.Parse(var__main_vga, cul)))),
+				System.Convert.ToInt32((64 + (10 * (var__main_vga == "" ? 0
+				: double.Parse(var__main_vga, cul))))),
+				System.Convert.ToInt32((System.Windows.Forms.Screen.PrimaryScreen
+				.Bounds.Width - (10 * (var__main_vga == "" ? 0
+				: double.Parse(var__main_vga, cul))))),
+				System.Convert.ToInt32((10 * (var__main_vga == "" ? 0
+				: double.Parse(var__main_vga, cul)))));
+			htControls.Add("__main_progressbar", __main_progressbar);
+			if (CEnhancedObject.htShemotAzamim.Contains(__main_progressbar)
+					== bool.Parse("false".ToLower(cul))) {
+				CEnhancedObject.htShemotAzamim.Add(__main_progressbar,
+					"__main_progressbar");
+			}
+			htControls.Remove("__main_notif");
+			__main_notif = new ControlsExDevice.Notification();
+			htControls.Add("__main_notif", __main_notif);
+			if (CEnhancedObject.htShemotAzamim.Contains(__main_notif)
+					== bool.Parse("false".ToLower(cul))) {
+				CEnhancedObject.htShemotAzamim.Add(__main_notif, "__main_notif");
+			}
+			__main_notif.ResponseSubmitted += new System.EventHandler(CEnhancedObject.MetapelEruim);
+			__main_notif.InitialDuration = 10000;
 			if ((("" + System.IO.File.Exists(System.IO.Path.Combine(b4pdir,
 					(b4pdir + "\\database.gdb")))).ToLower(cul).ToLower(cul) == "true")) {
 				__main_sqlconn.Open(("Data source = " + b4pdir + "\\database.gdb"));
@@ -1283,15 +1310,6 @@ public class b4p {
 				}
 				return "";
 			}
-			htControls.Remove("__main_notif");
-			__main_notif = new ControlsExDevice.Notification();
-			htControls.Add("__main_notif", __main_notif);
-			if (CEnhancedObject.htShemotAzamim.Contains(__main_notif)
-					== bool.Parse("false".ToLower(cul))) {
-				CEnhancedObject.htShemotAzamim.Add(__main_notif, "__main_notif");
-			}
-			__main_notif.ResponseSubmitted += new System.EventHandler(CEnhancedObject.MetapelEruim);
-			__main_notif.InitialDuration = 10000;
 			__main_frmmain.drawImage(__main_frmmain.graphics,
 				Other.GetBitmapFromString(
 				("bg.jpg")),
@@ -1361,6 +1379,13 @@ public class b4p {
 			htControls.Remove(txtSearch.name);
 			htControls.Add(txtSearch.name, txtSearch);
 			txtSearch.AddEvents();
+			htControls.Remove("__main_hardware");
+			__main_hardware = new System.Hardware();
+			htControls.Add("__main_hardware", __main_hardware);
+			if (CEnhancedObject.htShemotAzamim.Contains(__main_hardware)
+					== bool.Parse("false".ToLower(cul))) {
+				CEnhancedObject.htShemotAzamim.Add(__main_hardware, "__main_hardware");
+			}
 			htControls.Remove("__main_cmenusearch");
 			__main_cmenusearch = new FormLib.ContextMenu();
 			htControls.Add("__main_cmenusearch", __main_cmenusearch);
@@ -1949,23 +1974,6 @@ public class b4p {
 				= System.Drawing.Color.FromArgb((0), (0), (0));
 			((EnhancedControls.CEnhancedImage)htControls["__main_screenshot"])
 				.MyImageMode = "ccenterimage";
-			htControls.Remove("__main_progressbar");
-			__main_progressbar = new ProgressBar.ProgressBar(CEnhancedObject.GetControlStringOrRef(
-				"main", "FrmLoading"), System.Convert.ToInt32((5 * (var__main_vga == ""
-				? 0 : double.Parse(var__main_vga, cul)))),
-				System.Convert.ToInt32((64 + (10 * (var__main_vga == "" ? 0
-				: double.Parse(var__main_vga, cul))))),
-				System.Convert.ToInt32((System.Windows.Forms.Screen.PrimaryScreen
-				.Bounds.Width - (10 * (var__main_vga == "" ? 0
-				: double.Parse(var__main_vga, cul))))),
-				System.Convert.ToInt32((10 * (var__main_vga == "" ? 0
-				: double.Parse(var__main_vga, cul)))));
-			htControls.Add("__main_progressbar", __main_progressbar);
-			if (CEnhancedObject.htShemotAzamim.Contains(__main_progressbar)
-					== bool.Parse("false".ToLower(cul))) {
-				CEnhancedObject.htShemotAzamim.Add(__main_progressbar,
-					"__main_progressbar");
-			}
 			__main_frmloading.close();
 			__main_frmmain.show();
 			AddRuntimeEvent(("_" + Dbasic.Other.FixRuntimeControlName("FLImage", "main")), "resize", ("_" + Dbasic.Other.FixRuntimeControlName(
