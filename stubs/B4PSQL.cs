@@ -55,19 +55,25 @@ namespace B4PSQL
 	}
 	public class DataReader
 	{
-		public object Value;
-		private SqliteDataReader reader {get{return (SqliteDataReader)Value;}}
+		private SqliteDataReader reader;
+		private bool onRow;
+		public object Value {get{return reader;} set{reader = (SqliteDataReader)value; onRow = false;}}
 		public bool ReadNextRow()
 		{
-			return reader.Read();
+			return onRow = reader.Read();
 		}
+		/// <summary>
+		/// A value of the row that ReadNextRow read; before it there is none.
+		/// </summary>
 		public string GetValue(int index)
 		{
+			if (!onRow)
+				throw new InvalidOperationException("No current row");
 			return Convert.ToString(reader.GetValue(index), System.Globalization.CultureInfo.InvariantCulture);
 		}
 		public void Close()
 		{
-			if (Value != null)
+			if (reader != null)
 				reader.Close();
 		}
 	}

@@ -31,6 +31,7 @@ public class Session
 	static Session()
 	{
 		Environment.SetEnvironmentVariable("http_proxy", "http://127.0.0.1:18765");
+		Directory.CreateDirectory(Server);
 		string programs = Path.Combine(Folder, "programs");
 		Directory.CreateDirectory(programs);
 		foreach (string name in new[] { "iexplore.exe", "wceload.exe" }) {
@@ -40,30 +41,34 @@ public class Session
 		Environment.SetEnvironmentVariable("PATH", programs + ":" + Environment.GetEnvironmentVariable("PATH"));
 	}
 
-	// Runs the program to its end; steps begin once its main form is up and idle.
 	public static Session Run(Action<Session> steps, params string[] args)
 	{
-		Session s = new Session();
-		s.Program = (b4p)System.Runtime.Serialization.FormatterServices.GetUninitializedObject(typeof(b4p));
+		return new Session().Start(steps, args);
+	}
+
+	// Runs the program to its end; steps begin once its main form is up and idle.
+	public Session Start(Action<Session> steps, params string[] args)
+	{
+		Program = (b4p)System.Runtime.Serialization.FormatterServices.GetUninitializedObject(typeof(b4p));
 		Timer answer = new Timer { Interval = 30 }, start = new Timer { Interval = 30 };
-		answer.Tick += delegate { s.Answer(); };
+		answer.Tick += delegate { Answer(); };
 		start.Tick += delegate {
-			if (s.Program.mainForm == null || s.Program.shownForm != s.Program.mainForm || !s.Program.mainForm.Visible)
+			if (Program.mainForm == null || Program.shownForm != Program.mainForm || !Program.mainForm.Visible)
 				return;
 			start.Stop();
-			try { steps(s); } catch (Exception e) { s.failure = e; }
-			if (s.Program.shownForm != null)
-				s.Program.mainForm.Close();
+			try { steps(this); } catch (Exception e) { failure = e; }
+			if (Program.shownForm != null)
+				Program.mainForm.Close();
 		};
 		answer.Start();
 		start.Start();
-		typeof(b4p).GetConstructor(new[] { typeof(string[]) }).Invoke(s.Program, new object[] { args });
+		typeof(b4p).GetConstructor(new[] { typeof(string[]) }).Invoke(Program, new object[] { args });
 		answer.Dispose();
 		start.Dispose();
-		if (s.failure != null)
-			System.Runtime.ExceptionServices.ExceptionDispatchInfo.Capture(s.failure).Throw();
-		Assert.DoesNotContain(s.Boxes, b => b.Contains("An error occurred") || b.Contains("Error loading"));
-		return s;
+		if (failure != null)
+			System.Runtime.ExceptionServices.ExceptionDispatchInfo.Capture(failure).Throw();
+		Assert.DoesNotContain(Boxes, b => b.Contains("An error occurred") || b.Contains("Error loading"));
+		return this;
 	}
 
 	void Answer()
@@ -97,9 +102,9 @@ public class Session
 
 	public Control Shown { get { return Program.shownForm; } }
 
-	public void Sub(string name)
+	public object Sub(string name, params object[] args)
 	{
-		((Delegate)Program.htSubs["__main_" + name]).DynamicInvoke();
+		return ((Delegate)Program.htSubs["__main_" + name]).DynamicInvoke(args);
 	}
 
 	// Raises a protected On... method of a control, as Windows does for a tap or a click.
@@ -108,12 +113,11 @@ public class Session
 		control.GetType().GetMethod(method, Any, null, new[] { e.GetType() }, null).Invoke(control, new object[] { e });
 	}
 
+	// Taps a form at (x, y) of the screen of 240 x 320 that the tests run on.
 	public void Tap(string form, int x, int y)
 	{
 		Raise(Control(form), "OnMouseUp", new MouseEventArgs(MouseButtons.Left, 1, x, y, 0));
 	}
-
-	public int Vga { get { return int.Parse((string)Field(Program, "var__main_vga")); } }
 
 	public void Click(string menu)
 	{
@@ -157,7 +161,6 @@ public class Session
 	public static void StartServer()
 	{
 		StopServer();
-		Directory.CreateDirectory(Server);
 		string script = Path.Combine(Folder, "..", "..", "..", "..", "stubs", "server.py");
 		server = Process.Start(new ProcessStartInfo("python3", "\"" + script + "\" 18765 \"" + Server + "\"") { UseShellExecute = false, RedirectStandardOutput = true });
 		server.StandardOutput.ReadLine();
