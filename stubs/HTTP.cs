@@ -52,16 +52,23 @@ namespace HTTP
 		}
 		/// <summary>
 		/// Writes the body to the file on a worker thread, then raises Stream on the thread that asked.
+		/// A failed transfer raises nothing.
 		/// </summary>
 		public void GetAsyncStream(string file)
 		{
 			SynchronizationContext context = SynchronizationContext.Current ?? new SynchronizationContext();
-			new Thread(delegate() {
-				using (System.IO.Stream body = response.GetResponseStream())
-				using (System.IO.FileStream output = System.IO.File.Create(file))
-					body.CopyTo(output);
+			Thread worker = new Thread(delegate() {
+				try {
+					using (System.IO.Stream body = response.GetResponseStream())
+					using (System.IO.FileStream output = System.IO.File.Create(file))
+						body.CopyTo(output);
+				} catch (System.IO.IOException) {
+					return;
+				}
 				context.Post(delegate { if (Stream != null) Stream(new object[]{this, "Stream"}, null); }, null);
-			}).Start();
+			});
+			worker.IsBackground = true;
+			worker.Start();
 		}
 	}
 }
