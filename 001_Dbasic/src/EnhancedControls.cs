@@ -43,6 +43,8 @@ public class CEnhancedForm : System.Windows.Forms.Form {
 	private System.Drawing.Bitmap backLayer;
 	private System.Drawing.Bitmap foreLayer;
 	private bool foreLayerShown;
+	private System.Drawing.Imaging.ImageAttributes transparent
+		= new System.Drawing.Imaging.ImageAttributes();
 	private CEnhancedForm previous;
 	public CEnhancedForm(b4p b4p) {
 		this.b4p = b4p;
@@ -52,6 +54,7 @@ public class CEnhancedForm : System.Windows.Forms.Form {
 		graphics = System.Drawing.Graphics.FromImage(backLayer);
 		foreGraphics = System.Drawing.Graphics.FromImage(foreLayer);
 		foreGraphics.Clear(b4p.transColor);
+		transparent.SetColorKey(b4p.transColor, b4p.transColor);
 		StartPosition = System.Windows.Forms.FormStartPosition.Manual;
 		Bounds = System.Windows.Forms.Screen.PrimaryScreen.WorkingArea;
 		SetStyle(System.Windows.Forms.ControlStyles.AllPaintingInWmPaint
@@ -118,9 +121,6 @@ public class CEnhancedForm : System.Windows.Forms.Form {
 	protected override void OnPaint(System.Windows.Forms.PaintEventArgs e) {
 		e.Graphics.DrawImageUnscaled(backLayer, 0, 0);
 		if (foreLayerShown) {
-			System.Drawing.Imaging.ImageAttributes transparent
-				= new System.Drawing.Imaging.ImageAttributes();
-			transparent.SetColorKey(b4p.transColor, b4p.transColor);
 			e.Graphics.DrawImage(foreLayer, new System.Drawing.Rectangle(0, 0, foreLayer.Width,
 				foreLayer.Height), 0, 0, foreLayer.Width, foreLayer.Height,
 				System.Drawing.GraphicsUnit.Pixel, transparent);
@@ -130,15 +130,19 @@ public class CEnhancedForm : System.Windows.Forms.Form {
 	// A filled box from (x1, y1) to (x2, y2): b4p.cs always asks for a filled box.
 	public void line(System.Drawing.Graphics g, int x1, int y1, int x2, int y2,
 			System.Drawing.Color color, bool box, bool fill) {
-		g.FillRectangle(new System.Drawing.SolidBrush(color), System.Math.Min(x1, x2),
-			System.Math.Min(y1, y2), System.Math.Abs(x2 - x1), System.Math.Abs(y2 - y1));
+		using (System.Drawing.SolidBrush brush = new System.Drawing.SolidBrush(color)) {
+			g.FillRectangle(brush, System.Math.Min(x1, x2), System.Math.Min(y1, y2),
+				System.Math.Abs(x2 - x1), System.Math.Abs(y2 - y1));
+		}
 		Invalidate();
 	}
 	public void drawString(System.Drawing.Graphics g, string text, int size, int x1, int y1,
 			int x2, int y2, System.Drawing.Color color) {
-		g.DrawString(text, new System.Drawing.Font(Font.FontFamily, size),
-			new System.Drawing.SolidBrush(color),
-			new System.Drawing.RectangleF(x1, y1, x2 - x1, y2 - y1));
+		using (System.Drawing.Font font = new System.Drawing.Font(Font.FontFamily, size)) {
+			using (System.Drawing.SolidBrush brush = new System.Drawing.SolidBrush(color)) {
+				g.DrawString(text, font, brush, new System.Drawing.RectangleF(x1, y1, x2 - x1, y2 - y1));
+			}
+		}
 		Invalidate();
 	}
 	public void drawImage(System.Drawing.Graphics g, System.Drawing.Bitmap image, int x, int y) {
