@@ -48,9 +48,11 @@ public class CEnhancedForm : System.Windows.Forms.Form {
 	private CEnhancedForm previous;
 	public CEnhancedForm(b4p b4p) {
 		this.b4p = b4p;
+		// Square layers, as wide and as high as the screen's larger side, hold either orientation.
 		System.Drawing.Rectangle screen = System.Windows.Forms.Screen.PrimaryScreen.Bounds;
-		backLayer = new System.Drawing.Bitmap(screen.Width, screen.Height);
-		foreLayer = new System.Drawing.Bitmap(screen.Width, screen.Height);
+		int side = System.Math.Max(screen.Width, screen.Height);
+		backLayer = new System.Drawing.Bitmap(side, side);
+		foreLayer = new System.Drawing.Bitmap(side, side);
 		graphics = System.Drawing.Graphics.FromImage(backLayer);
 		foreGraphics = System.Drawing.Graphics.FromImage(foreLayer);
 		foreGraphics.Clear(b4p.transColor);
