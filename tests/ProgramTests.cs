@@ -210,10 +210,14 @@ public class ProgramTests : IDisposable
 	public void InstallDownloadsTheCabAndStartsTheInstaller()
 	{
 		File.WriteAllBytes(Path.Combine(Session.Server, "app2.cab"), Enumerable.Range(0, 10000).Select(i => (byte)i).ToArray());
-		File.Delete(Path.Combine(Session.Folder, "application.cab"));
-		Session.StartServer();
+		File.WriteAllBytes(Path.Combine(Session.Folder, "application.cab"), new byte[20000]);
+		Session.StartBrokenServer();
 		Session.Run(s => {
 			Open(s, 1);
+			s.Click("finfoinstall");
+			Assert.StartsWith("Basic4ppc\nAn error occurred on sub __main_downloadcab", s.Boxes.Single());
+			s.Boxes.Clear();
+			Session.StartServer();
 			s.Click("finfoinstall");
 			s.WaitFor(() => File.Exists(Session.Shelled));
 			Assert.Same(s.Control("frminfo"), s.Shown);
@@ -246,6 +250,7 @@ public class ProgramTests : IDisposable
 	[Fact]
 	public void UpdateDatabaseBringsTheNewRows()
 	{
+		Session.Database(Database, Enumerable.Range(1, 100).ToArray());
 		Session.Database(Path.Combine(Session.Server, "database.gdb"), 13, 14);
 		Session.StartServer();
 		Session.Run(s => {
@@ -256,6 +261,7 @@ public class ProgramTests : IDisposable
 			s.Click("fmainshowall");
 			Assert.Equal(new[] { "App 13", "App 14" }, s.Names());
 		});
+		Assert.Equal(File.ReadAllBytes(Path.Combine(Session.Server, "database.gdb")), File.ReadAllBytes(Database));
 	}
 
 	// Answers the connection error's Details link, as a user taps it.

@@ -20,6 +20,7 @@ public class Session
 	public static readonly string Shelled = Path.Combine(Folder, "shelled.txt");
 	const BindingFlags Any = BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance;
 	static Process server;
+	static System.Net.Sockets.TcpListener brokenServer;
 
 	public b4p Program;
 	public List<string> Boxes = new List<string>();
@@ -166,8 +167,31 @@ public class Session
 		server.StandardOutput.ReadLine();
 	}
 
+	// A server on the proxy port whose every answer breaks off in the middle of its body.
+	public static void StartBrokenServer()
+	{
+		StopServer();
+		System.Net.Sockets.TcpListener listener = brokenServer = new System.Net.Sockets.TcpListener(System.Net.IPAddress.Loopback, 18765);
+		listener.Start();
+		new System.Threading.Thread(() => {
+			try {
+				while (true)
+					using (System.Net.Sockets.TcpClient client = listener.AcceptTcpClient()) {
+						client.GetStream().Read(new byte[65536], 0, 65536);
+						byte[] answer = System.Text.Encoding.ASCII.GetBytes("HTTP/1.1 200 OK\r\nContent-Length: 20000\r\nTransfer-Encoding: chunked\r\nConnection: close\r\n\r\n2000\r\n" + new string('x', 8192) + "\r\n2000\r\nx");
+						client.GetStream().Write(answer, 0, answer.Length);
+					}
+			} catch (Exception) {
+			}
+		}) { IsBackground = true }.Start();
+	}
+
 	public static void StopServer()
 	{
+		if (brokenServer != null) {
+			brokenServer.Stop();
+			brokenServer = null;
+		}
 		if (server != null && !server.HasExited) {
 			server.Kill();
 			server.WaitForExit();

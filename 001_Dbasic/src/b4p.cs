@@ -622,7 +622,7 @@ public class b4p {
 				thumb.MyBitmap = Other.GetBitmapFromString(__main_img.ZoomImage(thumb.MyBitmap,
 					(int)((double)thumbControl.Height / (double)imageSize[1] * 100)));
 			}
-			if ((double)thumbControl.Height > (double)thumbControl.Width) {
+			if ((double)screenshotControl.Height > (double)screenshotControl.Width) {
 				if ((double)imageSize[1] > (double)screenshotControl.Height
 						|| (double)imageSize[0] > (double)screenshotControl.Width) {
 					screenshot.MyBitmap = Other.GetBitmapFromString(__main_img.ZoomImage(screenshot.MyBitmap,
@@ -748,7 +748,7 @@ public class b4p {
 				: double.Parse(var__main_vga, cul))));
 			double rowHeight = (26 * (var__main_vga == "" ? 0 : double.Parse(var__main_vga,
 				cul)));
-			double spaceHeight = (((listHeight - (System.Math.Floor(listHeight) / rowHeight * rowHeight))
+			double spaceHeight = (((listHeight - (System.Math.Floor(listHeight / rowHeight) * rowHeight))
 				/ 2 * (var__main_vga == "" ? 0 : double.Parse(var__main_vga, cul)))
 				+ (4 * (var__main_vga == "" ? 0 : double.Parse(var__main_vga, cul))));
 			var__main_spaceheight = spaceHeight.ToString(cul);
@@ -1496,7 +1496,7 @@ public class b4p {
 				: double.Parse(var__main_vga, cul))));
 			double rowHeight = (26 * (var__main_vga == "" ? 0 : double.Parse(var__main_vga,
 				cul)));
-			double spaceHeight = (((listHeight - (System.Math.Floor(listHeight) / rowHeight * rowHeight))
+			double spaceHeight = (((listHeight - (System.Math.Floor(listHeight / rowHeight) * rowHeight))
 				/ 2 * (var__main_vga == "" ? 0 : double.Parse(var__main_vga, cul)))
 				+ (4 * (var__main_vga == "" ? 0 : double.Parse(var__main_vga, cul))));
 			var__main_spaceheight = spaceHeight.ToString(cul);
@@ -2062,7 +2062,7 @@ public class b4p {
 					}
 					htStreams.Add("_main_c1", new CStreamRandom(System.IO.Path.Combine(
 						b4pdir, ((System.Windows.Forms.FileDialog)__main_savedialog).FileName),
-						System.IO.FileMode.OpenOrCreate,
+						System.IO.FileMode.Create,
 						System.IO.FileAccess.ReadWrite));
 					htControls.Remove("__main_writer");
 					__main_writer = new BinaryFile.BinaryFile(((System.IO.Stream)htStreams["_main_c1"])
@@ -2090,11 +2090,11 @@ public class b4p {
 					while ((bytesRead == "" ? 0 : double.Parse(bytesRead, cul)) > 0) {
 						__main_writer.WriteBytes(var__main_buffer, 0,
 							System.Convert.ToInt32((bytesRead == "" ? 0 : double.Parse(bytesRead, cul))));
-						bytesRead = System.Convert.ToString(__main_reader.ReadBytes(var__main_buffer,
-							4096), cul);
 						__main_progressbar.Value = System.Convert
 							.ToInt32((__main_progressbar.Value + (bytesRead == "" ? 0
 							: double.Parse(bytesRead, cul))));
+						bytesRead = System.Convert.ToString(__main_reader.ReadBytes(var__main_buffer,
+							4096), cul);
 						__main_progressbar.Refresh();
 					}
 					if (htStreams.Contains("_main_c1") == bool.Parse("true".ToLower(cul))) {
@@ -2113,6 +2113,10 @@ public class b4p {
 			}
 			return "";
 		} catch (System.Exception exc) {
+			if (htStreams.Contains("_main_c1") == bool.Parse("true".ToLower(cul))) {
+				((IStream)htStreams["_main_c1"]).Close();
+				htStreams.Remove("_main_c1");
+			}
 			ShowError(exc, "__main_savecab");
 			return "";
 		}
@@ -2165,7 +2169,7 @@ public class b4p {
 						"__main_reader");
 				}
 				htStreams.Add("_main_c1", new CStreamRandom(System.IO.Path.Combine(
-					b4pdir, var__main_localfile), System.IO.FileMode.OpenOrCreate,
+					b4pdir, var__main_localfile), System.IO.FileMode.Create,
 					System.IO.FileAccess.ReadWrite));
 				htControls.Remove("__main_writer");
 				__main_writer = new BinaryFile.BinaryFile(((System.IO.Stream)htStreams["_main_c1"])
@@ -2193,11 +2197,11 @@ public class b4p {
 				while ((bytesRead == "" ? 0 : double.Parse(bytesRead, cul)) > 0) {
 					__main_writer.WriteBytes(var__main_buffer, 0,
 						System.Convert.ToInt32((bytesRead == "" ? 0 : double.Parse(bytesRead, cul))));
-					bytesRead = System.Convert.ToString(__main_reader.ReadBytes(var__main_buffer,
-						4096), cul);
 					__main_progressbar.Value = System.Convert
 						.ToInt32((__main_progressbar.Value + (bytesRead == "" ? 0
 						: double.Parse(bytesRead, cul))));
+					bytesRead = System.Convert.ToString(__main_reader.ReadBytes(var__main_buffer,
+						4096), cul);
 					__main_progressbar.Refresh();
 				}
 				if (htStreams.Contains("_main_c1") == bool.Parse("true".ToLower(cul))) {
@@ -2217,6 +2221,10 @@ public class b4p {
 			}
 			return "";
 		} catch (System.Exception exc) {
+			if (htStreams.Contains("_main_c1") == bool.Parse("true".ToLower(cul))) {
+				((IStream)htStreams["_main_c1"]).Close();
+				htStreams.Remove("_main_c1");
+			}
 			ShowError(exc, "__main_downloadcab");
 			return "";
 		}
@@ -2403,7 +2411,7 @@ public class b4p {
 				__main_sqlconn.Close();
 				htStreams.Add("_main_c1", new CStreamRandom(System.IO.Path.Combine(
 					b4pdir, (b4pdir + "\\database.gdb")), System
-					.IO.FileMode.OpenOrCreate, System.IO.FileAccess.ReadWrite));
+					.IO.FileMode.Create, System.IO.FileAccess.ReadWrite));
 				htControls.Remove("__main_writer");
 				__main_writer = new BinaryFile.BinaryFile(((System.IO.Stream)htStreams["_main_c1"])
 					, bool.Parse("false".ToLower(cul)));
@@ -2440,6 +2448,10 @@ public class b4p {
 			}
 			return "";
 		} catch (System.Exception exc) {
+			if (htStreams.Contains("_main_c1") == bool.Parse("true".ToLower(cul))) {
+				((IStream)htStreams["_main_c1"]).Close();
+				htStreams.Remove("_main_c1");
+			}
 			ShowError(exc, "__main_updatedb");
 			return "";
 		}
