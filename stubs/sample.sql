@@ -1,4 +1,4 @@
--- Sample rows of the stand-in server's database: sqlite3 www/database.gdb < ../001_Dbasic/schema.sql
+-- Sample rows of the stand-in server's database: sqlite3 www/database.gdb < ../Dbasic/schema.sql
 -- then sqlite3 www/database.gdb < sample.sql. Columns as in the schema.
 INSERT INTO Main VALUES ('Pocket Notes', '1.2', 'Quick notes', 'APP001', 'DEV01', '', 'Lime Software', 'http://www.lime.example', '', '', 'Write notes fast.<br>Sync them later.', '', '', 'http://downloads.example/apps/notes.cab', 'http://downloads.example/shots/notes.png');
 INSERT INTO Main VALUES ('Lime Calc', '2.0', 'Calculator', 'APP002', 'DEV01', '', 'Lime Software', 'http://www.lime.example', '', '', 'A scientific calculator.', '', '', 'http://downloads.example/apps/calc.cab', '');
