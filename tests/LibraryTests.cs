@@ -4,7 +4,7 @@ using System.Linq;
 using System.Windows.Forms;
 using Xunit;
 
-// Job 21: the library's MonthCalendar, as the README's example uses it.
+// The library's MonthCalendar, as the README's example uses it.
 public class LibraryTests
 {
 	static ControlsExDevice.MonthCalendar Calendar(List<object[]> events)

@@ -4,7 +4,7 @@ using System.Linq;
 using System.Windows.Forms;
 using Xunit;
 
-// One short test a job of shared/JOBS.md, each through the real program.
+// One short test a job of the program, each through the real program.
 public class ProgramTests : IDisposable
 {
 	public ProgramTests()
