@@ -285,7 +285,7 @@ public class b4p {
 		__main_frmlist = new Dbasic.EnhancedControls.CEnhancedForm(this);
 		__main_frmlist.name = "__main_frmlist";
 		((System.Windows.Forms.Control)__main_frmlist).Text = "Gecko";
-		((System.Windows.Forms.Control)__main_frmlist).BackColor = System.Drawing.Color.FromArgb((-1));
+		((System.Windows.Forms.Control)__main_frmlist).BackColor = System.Drawing.Color.White;
 		__main_frmlist.graphics.FillRectangle(new System.Drawing.SolidBrush(
 			((System.Windows.Forms.Control)__main_frmlist).BackColor), 0, 0,
 			((System.Windows.Forms.Control)__main_frmlist).Width,
@@ -320,7 +320,7 @@ public class b4p {
 		__main_frmimage = new Dbasic.EnhancedControls.CEnhancedForm(this);
 		__main_frmimage.name = "__main_frmimage";
 		((System.Windows.Forms.Control)__main_frmimage).Text = "Screenshot";
-		((System.Windows.Forms.Control)__main_frmimage).BackColor = System.Drawing.Color.FromArgb((-16777216));
+		((System.Windows.Forms.Control)__main_frmimage).BackColor = System.Drawing.Color.Black;
 		__main_frmimage.graphics.FillRectangle(new System.Drawing.SolidBrush(
 			((System.Windows.Forms.Control)__main_frmimage).BackColor), 0, 0,
 			((System.Windows.Forms.Control)__main_frmimage).Width,
@@ -331,7 +331,7 @@ public class b4p {
 		__main_frmloading = new Dbasic.EnhancedControls.CEnhancedForm(this);
 		__main_frmloading.name = "__main_frmloading";
 		((System.Windows.Forms.Control)__main_frmloading).Text = "Loading...";
-		((System.Windows.Forms.Control)__main_frmloading).BackColor = System.Drawing.Color.FromArgb((-1));
+		((System.Windows.Forms.Control)__main_frmloading).BackColor = System.Drawing.Color.White;
 		__main_frmloading.graphics.FillRectangle(new System.Drawing.SolidBrush(
 			((System.Windows.Forms.Control)__main_frmloading).BackColor), 0, 0,
 			((System.Windows.Forms.Control)__main_frmloading).Width,
@@ -346,7 +346,7 @@ public class b4p {
 		__main_frminfo = new Dbasic.EnhancedControls.CEnhancedForm(this);
 		__main_frminfo.name = "__main_frminfo";
 		((System.Windows.Forms.Control)__main_frminfo).Text = "Gecko";
-		((System.Windows.Forms.Control)__main_frminfo).BackColor = System.Drawing.Color.FromArgb((-1));
+		((System.Windows.Forms.Control)__main_frminfo).BackColor = System.Drawing.Color.White;
 		__main_frminfo.graphics.FillRectangle(new System.Drawing.SolidBrush(
 			((System.Windows.Forms.Control)__main_frminfo).BackColor), 0, 0,
 			((System.Windows.Forms.Control)__main_frminfo).Width,
@@ -413,7 +413,7 @@ public class b4p {
 		__main_frmmain = new Dbasic.EnhancedControls.CEnhancedForm(this);
 		__main_frmmain.name = "__main_frmmain";
 		((System.Windows.Forms.Control)__main_frmmain).Text = "Gecko";
-		((System.Windows.Forms.Control)__main_frmmain).BackColor = System.Drawing.Color.FromArgb((-1));
+		((System.Windows.Forms.Control)__main_frmmain).BackColor = System.Drawing.Color.White;
 		__main_frmmain.graphics.FillRectangle(new System.Drawing.SolidBrush(
 			((System.Windows.Forms.Control)__main_frmmain).BackColor), 0, 0,
 			((System.Windows.Forms.Control)__main_frmmain).Width,
@@ -532,7 +532,7 @@ public class b4p {
 					: double.Parse(var__main_spaceheight, cul)))),
 					System.Windows.Forms.Screen.PrimaryScreen.Bounds.Width,
 					System.Windows.Forms.Screen.PrimaryScreen.Bounds.Height - (52),
-					System.Drawing.Color.FromArgb((-16777216)));
+					System.Drawing.Color.Black);
 				current = current + 1;
 				row = current.ToString(cul);
 			}
@@ -543,7 +543,7 @@ public class b4p {
 				(int)(3 * (var__main_vga == "" ? 0 : double.Parse(var__main_vga, cul))),
 				System.Windows.Forms.Screen.PrimaryScreen.Bounds.Width,
 				(int)(20 * (var__main_vga == "" ? 0 : double.Parse(var__main_vga, cul))),
-				System.Drawing.Color.FromArgb((-1)));
+				System.Drawing.Color.White);
 			return "";
 		} catch (System.Exception exc) {
 			ShowError(exc, "__main_scrollbarlist_valuechanged");
@@ -670,8 +670,7 @@ public class b4p {
 				Other.GetBitmapFromString(
 				("bg.jpg")),
 				(int)((System.Windows.Forms.Screen
-				.PrimaryScreen.Bounds.Width / double.Parse((2).ToString(cul),
-				cul)) - 112.5),
+				.PrimaryScreen.Bounds.Width / 2.0) - 112.5),
 				System.Convert.ToInt32((28 * (var__main_vga == "" ? 0
 				: double.Parse(var__main_vga, cul)))));
 			__main_frmmain.line(__main_frmmain.graphics,
@@ -680,7 +679,7 @@ public class b4p {
 				System.Windows.Forms.Screen.PrimaryScreen.Bounds.Width,
 				System.Convert.ToInt32((30 * (var__main_vga == "" ? 0
 				: double.Parse(var__main_vga, cul)))),
-				System.Drawing.Color.FromArgb((-65536)),
+				System.Drawing.Color.Red,
 				true,
 				true);
 			__main_frmmain.line(__main_frmmain.graphics,
@@ -690,7 +689,7 @@ public class b4p {
 				cul))))),
 				System.Windows.Forms.Screen.PrimaryScreen.Bounds.Width,
 				System.Windows.Forms.Screen.PrimaryScreen.Bounds.Height - (52),
-				System.Drawing.Color.FromArgb((-65536)),
+				System.Drawing.Color.Red,
 				true,
 				true);
 			__main_frmmain.drawString(__main_frmmain.graphics,
@@ -702,7 +701,7 @@ public class b4p {
 				cul))))),
 				System.Windows.Forms.Screen.PrimaryScreen.Bounds.Width,
 				System.Windows.Forms.Screen.PrimaryScreen.Bounds.Height - (52),
-				System.Drawing.Color.FromArgb((-1)));
+				System.Drawing.Color.White);
 			__main_frmmain.drawString(__main_frmmain.graphics,
 				"Please report bugs at appcatalog.example",
 				(7),
@@ -712,7 +711,7 @@ public class b4p {
 				cul))))),
 				System.Windows.Forms.Screen.PrimaryScreen.Bounds.Width,
 				System.Windows.Forms.Screen.PrimaryScreen.Bounds.Height - (52),
-				System.Drawing.Color.FromArgb((-1)));
+				System.Drawing.Color.White);
 			((System.Windows.Forms.Control)htControls["__main_txtsearch"]).Width
 				= System.Convert.ToInt32(((System.Windows.Forms.Screen.PrimaryScreen
 				.Bounds.Width) - (75 * (var__main_vga == "" ? 0
@@ -726,7 +725,7 @@ public class b4p {
 				System.Windows.Forms.Screen.PrimaryScreen.Bounds.Width,
 				System.Convert.ToInt32((20 * (var__main_vga == "" ? 0
 				: double.Parse(var__main_vga, cul)))),
-				System.Drawing.Color.FromArgb((-65536)),
+				System.Drawing.Color.Red,
 				true,
 				true);
 			__main_frmlist.line(__main_frmlist.graphics,
@@ -736,7 +735,7 @@ public class b4p {
 				cul))))),
 				System.Windows.Forms.Screen.PrimaryScreen.Bounds.Width,
 				System.Windows.Forms.Screen.PrimaryScreen.Bounds.Height - (52),
-				System.Drawing.Color.FromArgb((-65536)),
+				System.Drawing.Color.Red,
 				true,
 				true);
 			var__main_limit = System.Math.Floor(((__main_screen
@@ -768,7 +767,7 @@ public class b4p {
 				System.Windows.Forms.Screen.PrimaryScreen.Bounds.Width,
 				System.Convert.ToInt32((20 * (var__main_vga == "" ? 0
 				: double.Parse(var__main_vga, cul)))),
-				System.Drawing.Color.FromArgb((-65536)),
+				System.Drawing.Color.Red,
 				true,
 				true);
 			__main_frminfo.line(__main_frminfo.graphics,
@@ -778,7 +777,7 @@ public class b4p {
 				cul))))),
 				System.Windows.Forms.Screen.PrimaryScreen.Bounds.Width,
 				System.Windows.Forms.Screen.PrimaryScreen.Bounds.Height - (52),
-				System.Drawing.Color.FromArgb((-65536)),
+				System.Drawing.Color.Red,
 				true,
 				true);
 			((System.Windows.Forms.Control)htControls["__main_panelmain"]).Height
@@ -1124,8 +1123,7 @@ public class b4p {
 	}
 	private string __main_app_start() {
 		try {
-			if ((var__main_args.GetLength(0) > double.Parse((0).ToString(cul),
-					cul)) == bool.Parse("true".ToLower(cul))) {
+			if ((var__main_args.GetLength(0) > 0) == true) {
 				string index = "0";
 				double lastArg = var__main_args.GetLength(0) - 1;
 				double current = double.Parse(index, cul);
@@ -1154,7 +1152,7 @@ public class b4p {
 			__main_screen = new ControlsExDevice.Display();
 			htControls.Add("__main_screen", __main_screen);
 			if (CEnhancedObject.htShemotAzamim.Contains(__main_screen)
-					== bool.Parse("false".ToLower(cul))) {
+					== false) {
 				CEnhancedObject.htShemotAzamim.Add(__main_screen, "__main_screen");
 			}
 			__main_setcontrolsizes();
@@ -1163,7 +1161,7 @@ public class b4p {
 				CEnhancedObject.GetControlStringOrRef("main", "frmMain")), this);
 			htControls.Add("__main_flmain", __main_flmain);
 			if (CEnhancedObject.htShemotAzamim.Contains(__main_flmain)
-					== bool.Parse("false".ToLower(cul))) {
+					== false) {
 				CEnhancedObject.htShemotAzamim.Add(__main_flmain, "__main_flmain");
 			}
 			__main_frmmain.show();
@@ -1203,7 +1201,7 @@ public class b4p {
 				"frmLoading")), this);
 			htControls.Add("__main_flloading", __main_flloading);
 			if (CEnhancedObject.htShemotAzamim.Contains(__main_flloading)
-					== bool.Parse("false".ToLower(cul))) {
+					== false) {
 				CEnhancedObject.htShemotAzamim.Add(__main_flloading,
 					"__main_flloading");
 			}
@@ -1215,7 +1213,7 @@ public class b4p {
 				"frmimage")), this);
 			htControls.Add("__main_flimage", __main_flimage);
 			if (CEnhancedObject.htShemotAzamim.Contains(__main_flimage)
-					== bool.Parse("false".ToLower(cul))) {
+					== false) {
 				CEnhancedObject.htShemotAzamim.Add(__main_flimage,
 					"__main_flimage");
 			}
@@ -1225,7 +1223,7 @@ public class b4p {
 				"FrmInfo")), this);
 			htControls.Add("__main_flinfo", __main_flinfo);
 			if (CEnhancedObject.htShemotAzamim.Contains(__main_flinfo)
-					== bool.Parse("false".ToLower(cul))) {
+					== false) {
 				CEnhancedObject.htShemotAzamim.Add(__main_flinfo, "__main_flinfo");
 			}
 			htControls.Remove("__main_fllist");
@@ -1234,29 +1232,25 @@ public class b4p {
 				"FrmList")), this);
 			htControls.Add("__main_fllist", __main_fllist);
 			if (CEnhancedObject.htShemotAzamim.Contains(__main_fllist)
-					== bool.Parse("false".ToLower(cul))) {
+					== false) {
 				CEnhancedObject.htShemotAzamim.Add(__main_fllist, "__main_fllist");
 			}
-			__main_frmimage.ForeLayer = System.Convert
-				.ToBoolean(bool.Parse("true".ToLower(cul)));
-			__main_frminfo.ForeLayer = System.Convert.ToBoolean(bool.Parse("true"
-				.ToLower(cul)));
-			__main_frmlist.ForeLayer = System.Convert.ToBoolean(bool.Parse("true"
-				.ToLower(cul)));
-			__main_flimage.FullScreen(bool.Parse("true".ToLower(cul)), bool.Parse(
-				"true".ToLower(cul)));
+			__main_frmimage.ForeLayer = true;
+			__main_frminfo.ForeLayer = true;
+			__main_frmlist.ForeLayer = true;
+			__main_flimage.FullScreen(true, true);
 			htControls.Remove("__main_sqlconn");
 			__main_sqlconn = new B4PSQL.Connection();
 			htControls.Add("__main_sqlconn", __main_sqlconn);
 			if (CEnhancedObject.htShemotAzamim.Contains(__main_sqlconn)
-					== bool.Parse("false".ToLower(cul))) {
+					== false) {
 				CEnhancedObject.htShemotAzamim.Add(__main_sqlconn, "__main_sqlconn");
 			}
 			htControls.Remove("__main_sqlread");
 			__main_sqlread = new B4PSQL.DataReader();
 			htControls.Add("__main_sqlread", __main_sqlread);
 			if (CEnhancedObject.htShemotAzamim.Contains(__main_sqlread)
-					== bool.Parse("false".ToLower(cul))) {
+					== false) {
 				CEnhancedObject.htShemotAzamim.Add(__main_sqlread, "__main_sqlread");
 			}
 			htControls.Remove("__main_sqlcmd");
@@ -1264,7 +1258,7 @@ public class b4p {
 				((B4PSQL.Connection)htControls["__main_sqlconn"]).Value);
 			htControls.Add("__main_sqlcmd", __main_sqlcmd);
 			if (CEnhancedObject.htShemotAzamim.Contains(__main_sqlcmd)
-					== bool.Parse("false".ToLower(cul))) {
+					== false) {
 				CEnhancedObject.htShemotAzamim.Add(__main_sqlcmd, "__main_sqlcmd");
 			}
 			htControls.Remove("__main_progressbar");
@@ -1280,7 +1274,7 @@ public class b4p {
 				: double.Parse(var__main_vga, cul)))));
 			htControls.Add("__main_progressbar", __main_progressbar);
 			if (CEnhancedObject.htShemotAzamim.Contains(__main_progressbar)
-					== bool.Parse("false".ToLower(cul))) {
+					== false) {
 				CEnhancedObject.htShemotAzamim.Add(__main_progressbar,
 					"__main_progressbar");
 			}
@@ -1288,13 +1282,13 @@ public class b4p {
 			__main_notif = new ControlsExDevice.Notification();
 			htControls.Add("__main_notif", __main_notif);
 			if (CEnhancedObject.htShemotAzamim.Contains(__main_notif)
-					== bool.Parse("false".ToLower(cul))) {
+					== false) {
 				CEnhancedObject.htShemotAzamim.Add(__main_notif, "__main_notif");
 			}
 			__main_notif.ResponseSubmitted += new System.EventHandler(CEnhancedObject.MetapelEruim);
 			__main_notif.InitialDuration = 10000;
 			if ((("" + System.IO.File.Exists(System.IO.Path.Combine(b4pdir,
-					(b4pdir + "\\database.gdb")))).ToLower(cul).ToLower(cul) == "true")) {
+					(b4pdir + "\\database.gdb")))).ToLower(cul) == "true")) {
 				__main_sqlconn.Open(("Data source = " + b4pdir + "\\database.gdb"));
 			} else if (((int)System.Windows.Forms.MessageBox.Show(("Database not found, download database?"),
 					("No database"), System.Windows.Forms.MessageBoxButtons.YesNo,
@@ -1314,8 +1308,7 @@ public class b4p {
 				Other.GetBitmapFromString(
 				("bg.jpg")),
 				(int)((System.Windows.Forms.Screen
-				.PrimaryScreen.Bounds.Width / double.Parse((2).ToString(cul),
-				cul)) - 112.5),
+				.PrimaryScreen.Bounds.Width / 2.0) - 112.5),
 				System.Convert.ToInt32((28 * (var__main_vga == "" ? 0
 				: double.Parse(var__main_vga, cul)))));
 			__main_frmmain.line(__main_frmmain.graphics,
@@ -1324,7 +1317,7 @@ public class b4p {
 				System.Windows.Forms.Screen.PrimaryScreen.Bounds.Width,
 				System.Convert.ToInt32((30 * (var__main_vga == "" ? 0
 				: double.Parse(var__main_vga, cul)))),
-				System.Drawing.Color.FromArgb((-65536)),
+				System.Drawing.Color.Red,
 				true,
 				true);
 			__main_frmmain.line(__main_frmmain.graphics,
@@ -1334,7 +1327,7 @@ public class b4p {
 				cul))))),
 				System.Windows.Forms.Screen.PrimaryScreen.Bounds.Width,
 				System.Windows.Forms.Screen.PrimaryScreen.Bounds.Height - (52),
-				System.Drawing.Color.FromArgb((-65536)),
+				System.Drawing.Color.Red,
 				true,
 				true);
 			__main_frmmain.drawString(__main_frmmain.graphics,
@@ -1346,7 +1339,7 @@ public class b4p {
 				cul))))),
 				System.Windows.Forms.Screen.PrimaryScreen.Bounds.Width,
 				System.Windows.Forms.Screen.PrimaryScreen.Bounds.Height - (52),
-				System.Drawing.Color.FromArgb((-1)));
+				System.Drawing.Color.White);
 			__main_frmmain.drawString(__main_frmmain.graphics,
 				"Please report bugs at appcatalog.example",
 				(7),
@@ -1356,7 +1349,7 @@ public class b4p {
 				cul))))),
 				System.Windows.Forms.Screen.PrimaryScreen.Bounds.Width,
 				System.Windows.Forms.Screen.PrimaryScreen.Bounds.Height - (52),
-				System.Drawing.Color.FromArgb((-1)));
+				System.Drawing.Color.White);
 			string searchParent = Dbasic.Other.FixRuntimeControlName("frmMain", "main").ToLower(
 				cul);
 			EnhancedControls.CEnhancedTextBox txtSearch = new EnhancedControls
@@ -1383,14 +1376,14 @@ public class b4p {
 			__main_hardware = new System.Hardware();
 			htControls.Add("__main_hardware", __main_hardware);
 			if (CEnhancedObject.htShemotAzamim.Contains(__main_hardware)
-					== bool.Parse("false".ToLower(cul))) {
+					== false) {
 				CEnhancedObject.htShemotAzamim.Add(__main_hardware, "__main_hardware");
 			}
 			htControls.Remove("__main_cmenusearch");
 			__main_cmenusearch = new FormLib.ContextMenu();
 			htControls.Add("__main_cmenusearch", __main_cmenusearch);
 			if (CEnhancedObject.htShemotAzamim.Contains(__main_cmenusearch)
-					== bool.Parse("false".ToLower(cul))) {
+					== false) {
 				CEnhancedObject.htShemotAzamim.Add(__main_cmenusearch,
 					"__main_cmenusearch");
 			}
@@ -1426,9 +1419,9 @@ public class b4p {
 			((System.Windows.Forms.Control)htControls["__main_btnsearch"]).Height
 				= ((System.Windows.Forms.Control)htControls["__main_txtsearch"]).Height;
 			((System.Windows.Forms.Control)htControls["__main_btnsearch"]).BackColor
-				= System.Drawing.Color.FromArgb((-65536));
+				= System.Drawing.Color.Red;
 			((System.Windows.Forms.Control)htControls["__main_btnsearch"]).ForeColor
-				= System.Drawing.Color.FromArgb((-1));
+				= System.Drawing.Color.White;
 			string tableParent = Dbasic.Other.FixRuntimeControlName("frmMain", "main").ToLower(cul);
 			EnhancedControls.CEnhancedTable tblList = new EnhancedControls
 				.CEnhancedTable(this, "_" + Dbasic.Other.FixRuntimeControlName(
@@ -1442,8 +1435,8 @@ public class b4p {
 			htControls.Add(tblList.name, tblList);
 			tblList.AddEvents();
 			((System.Windows.Forms.Control)htControls["__main_tbllist"]).Visible
-				= System.Convert.ToBoolean(bool.Parse("false".ToLower(cul)));
-			if (LCompareEqual(var__main_vga, "2") == bool.Parse("true".ToLower(cul))) {
+				= false;
+			if (LCompareEqual(var__main_vga, "2") == true) {
 				((System.Windows.Forms.Control)htControls["__main_txtsearch"]).Font
 					= new System.Drawing.Font(((System.Windows.Forms.Control)htControls
 					["__main_txtsearch"]).Font.Name,
@@ -1474,7 +1467,7 @@ public class b4p {
 				System.Windows.Forms.Screen.PrimaryScreen.Bounds.Width,
 				System.Convert.ToInt32((20 * (var__main_vga == "" ? 0
 				: double.Parse(var__main_vga, cul)))),
-				System.Drawing.Color.FromArgb((-65536)),
+				System.Drawing.Color.Red,
 				true,
 				true);
 			__main_frmlist.line(__main_frmlist.graphics,
@@ -1484,7 +1477,7 @@ public class b4p {
 				cul))))),
 				System.Windows.Forms.Screen.PrimaryScreen.Bounds.Width,
 				System.Windows.Forms.Screen.PrimaryScreen.Bounds.Height - (52),
-				System.Drawing.Color.FromArgb((-65536)),
+				System.Drawing.Color.Red,
 				true,
 				true);
 			var__main_limit = System.Math.Floor(((__main_screen
@@ -1512,10 +1505,10 @@ public class b4p {
 				: double.Parse(var__main_vga, cul)))),
 				System.Convert.ToInt32((__main_screen.Height - (102
 				* (var__main_vga == "" ? 0 : double.Parse(var__main_vga, cul))))),
-				System.Convert.ToBoolean(bool.Parse("true".ToLower(cul))));
+				true);
 			htControls.Add("__main_scrollbarlist", __main_scrollbarlist);
 			if (CEnhancedObject.htShemotAzamim.Contains(__main_scrollbarlist)
-					== bool.Parse("false".ToLower(cul))) {
+					== false) {
 				CEnhancedObject.htShemotAzamim.Add(__main_scrollbarlist,
 					"__main_scrollbarlist");
 			}
@@ -1531,7 +1524,7 @@ public class b4p {
 				System.Windows.Forms.Screen.PrimaryScreen.Bounds.Width,
 				System.Convert.ToInt32((20 * (var__main_vga == "" ? 0
 				: double.Parse(var__main_vga, cul)))),
-				System.Drawing.Color.FromArgb((-65536)),
+				System.Drawing.Color.Red,
 				true,
 				true);
 			__main_frminfo.line(__main_frminfo.graphics,
@@ -1541,7 +1534,7 @@ public class b4p {
 				cul))))),
 				System.Windows.Forms.Screen.PrimaryScreen.Bounds.Width,
 				System.Windows.Forms.Screen.PrimaryScreen.Bounds.Height - (52),
-				System.Drawing.Color.FromArgb((-65536)),
+				System.Drawing.Color.Red,
 				true,
 				true);
 			string panelMainParent = Dbasic.Other.FixRuntimeControlName("FrmInfo", "main").ToLower(
@@ -1595,9 +1588,7 @@ public class b4p {
 			htControls.Remove(lblDev.name);
 			htControls.Add(lblDev.name, lblDev);
 			__main_flinfo.SetFontStyle(CEnhancedObject.GetControlStringOrRef("main",
-				"LblDev"), bool.Parse("true".ToLower(cul)), bool.Parse("false"
-				.ToLower(cul)), bool.Parse("false".ToLower(cul)), bool.Parse("false"
-				.ToLower(cul)));
+				"LblDev"), true, false, false, false);
 			__main_flinfo.TextAlignment(CEnhancedObject.GetControlStringOrRef("main",
 				"LblDev"), System.Convert.ToInt32((__main_flinfo.alCenter)
 				.ToString(cul)));
@@ -1651,9 +1642,7 @@ public class b4p {
 			htControls.Remove(lblWeb.name);
 			htControls.Add(lblWeb.name, lblWeb);
 			__main_flinfo.SetFontStyle(CEnhancedObject.GetControlStringOrRef("main",
-				"LblWeb"), bool.Parse("true".ToLower(cul)), bool.Parse("false"
-				.ToLower(cul)), bool.Parse("false".ToLower(cul)), bool.Parse("false"
-				.ToLower(cul)));
+				"LblWeb"), true, false, false, false);
 			__main_flinfo.TextAlignment(CEnhancedObject.GetControlStringOrRef("main",
 				"LblWeb"), System.Convert.ToInt32((__main_flinfo.alCenter)
 				.ToString(cul)));
@@ -1707,9 +1696,7 @@ public class b4p {
 			htControls.Remove(lblAppId.name);
 			htControls.Add(lblAppId.name, lblAppId);
 			__main_flinfo.SetFontStyle(CEnhancedObject.GetControlStringOrRef("main",
-				"LblAppID"), bool.Parse("true".ToLower(cul)), bool.Parse("false"
-				.ToLower(cul)), bool.Parse("false".ToLower(cul)), bool.Parse("false"
-				.ToLower(cul)));
+				"LblAppID"), true, false, false, false);
 			__main_flinfo.TextAlignment(CEnhancedObject.GetControlStringOrRef("main",
 				"LblAppID"), System.Convert.ToInt32((__main_flinfo.alCenter)
 				.ToString(cul)));
@@ -1784,7 +1771,7 @@ public class b4p {
 			htControls.Add(txtInfo.name, txtInfo);
 			txtInfo.AddEvents();
 			((EnhancedControls.CEnhancedTextBox)htControls["__main_txtinfo"])
-				.multiline = System.Convert.ToBoolean(bool.Parse("true".ToLower(cul)));
+				.multiline = true;
 			((System.Windows.Forms.Control)htControls["__main_txtinfo"]).Font = new
 				System.Drawing.Font(((System.Windows.Forms.Control)htControls["__main_txtinfo"]).Font.Name, (10),
 				((System.Windows.Forms.Control)htControls["__main_txtinfo"]).Font.Style);
@@ -1793,7 +1780,7 @@ public class b4p {
 				"main", "TxtInfo"));
 			htControls.Add("__main_txtex", __main_txtex);
 			if (CEnhancedObject.htShemotAzamim.Contains(__main_txtex)
-					== bool.Parse("false".ToLower(cul))) {
+					== false) {
 				CEnhancedObject.htShemotAzamim.Add(__main_txtex, "__main_txtex");
 			}
 			__main_txtex.BorderStyle = 0;
@@ -1815,7 +1802,7 @@ public class b4p {
 			htControls.Add(txtDummy.name, txtDummy);
 			txtDummy.AddEvents();
 			((System.Windows.Forms.Control)htControls["__main_txtdummy"]).Visible
-				= System.Convert.ToBoolean(bool.Parse("false".ToLower(cul)));
+				= false;
 			string lblDescParent = Dbasic.Other.FixRuntimeControlName("PanelText", "main").ToLower(
 				cul);
 			EnhancedControls.CEnhancedLabel lblDesc = new EnhancedControls
@@ -1834,9 +1821,7 @@ public class b4p {
 			htControls.Remove(lblDesc.name);
 			htControls.Add(lblDesc.name, lblDesc);
 			__main_flinfo.SetFontStyle(CEnhancedObject.GetControlStringOrRef("main",
-				"LblDesc"), bool.Parse("true".ToLower(cul)), bool.Parse("false"
-				.ToLower(cul)), bool.Parse("false".ToLower(cul)), bool.Parse("false"
-				.ToLower(cul)));
+				"LblDesc"), true, false, false, false);
 			__main_flinfo.TextAlignment(CEnhancedObject.GetControlStringOrRef("main",
 				"LblDesc"), System.Convert.ToInt32((__main_flinfo.alCenter)
 				.ToString(cul)));
@@ -1846,7 +1831,7 @@ public class b4p {
 				System.Drawing.Font(((System.Windows.Forms.Control)htControls["__main_lbldesc"]).Font.Name, (9),
 				((System.Windows.Forms.Control)htControls["__main_lbldesc"]).Font.Style);
 			((System.Windows.Forms.Control)htControls["__main_paneltext"]).Visible
-				= System.Convert.ToBoolean(bool.Parse("false".ToLower(cul)));
+				= false;
 			string panelPicsParent = Dbasic.Other.FixRuntimeControlName("FrmInfo", "main").ToLower(
 				cul);
 			EnhancedControls.CEnhancedPanel panelPics = new EnhancedControls
@@ -1866,12 +1851,12 @@ public class b4p {
 			htControls.Add(panelPics.name, panelPics);
 			panelPics.AddEvents();
 			((System.Windows.Forms.Control)htControls["__main_panelpics"]).Visible
-				= System.Convert.ToBoolean(bool.Parse("false".ToLower(cul)));
+				= false;
 			htControls.Remove("__main_img");
 			__main_img = new dzImage.ImageClass();
 			htControls.Add("__main_img", __main_img);
 			if (CEnhancedObject.htShemotAzamim.Contains(__main_img)
-					== bool.Parse("false".ToLower(cul))) {
+					== false) {
 				CEnhancedObject.htShemotAzamim.Add(__main_img, "__main_img");
 			}
 			string thumbParent = Dbasic.Other.FixRuntimeControlName("PanelPics", "main").ToLower(
@@ -1916,9 +1901,7 @@ public class b4p {
 			htControls.Remove(lblScreenshot.name);
 			htControls.Add(lblScreenshot.name, lblScreenshot);
 			__main_flinfo.SetFontStyle(CEnhancedObject.GetControlStringOrRef("main",
-				"LblScreenshot"), bool.Parse("true".ToLower(cul)), bool.Parse("false"
-				.ToLower(cul)), bool.Parse("false".ToLower(cul)), bool.Parse("false"
-				.ToLower(cul)));
+				"LblScreenshot"), true, false, false, false);
 			__main_flinfo.TextAlignment(CEnhancedObject.GetControlStringOrRef("main",
 				"LblScreenshot"), System.Convert.ToInt32((__main_flinfo.alCenter)
 				.ToString(cul)));
@@ -2000,7 +1983,7 @@ public class b4p {
 			__main_imgresponse = new HTTP.WebResponse();
 			htControls.Add("__main_imgresponse", __main_imgresponse);
 			if (CEnhancedObject.htShemotAzamim.Contains(__main_imgresponse)
-					== bool.Parse("false".ToLower(cul))) {
+					== false) {
 				CEnhancedObject.htShemotAzamim.Add(__main_imgresponse,
 					"__main_imgresponse");
 			}
@@ -2009,7 +1992,7 @@ public class b4p {
 			__main_imgrequest = new HTTP.WebRequest(var__main_url);
 			htControls.Add("__main_imgrequest", __main_imgrequest);
 			if (CEnhancedObject.htShemotAzamim.Contains(__main_imgrequest)
-					== bool.Parse("false".ToLower(cul))) {
+					== false) {
 				CEnhancedObject.htShemotAzamim.Add(__main_imgrequest,
 					"__main_imgrequest");
 			}
@@ -2033,12 +2016,12 @@ public class b4p {
 				((System.Windows.Forms.Control)htControls["__main_lblloading"])
 					.Refresh();
 				if ((__main_checkconnection(var__main_url) == "true")
-						== bool.Parse("true".ToLower(cul))) {
+						== true) {
 					htControls.Remove("__main_response");
 					__main_response = new HTTP.WebResponse();
 					htControls.Add("__main_response", __main_response);
 					if (CEnhancedObject.htShemotAzamim.Contains(__main_response)
-							== bool.Parse("false".ToLower(cul))) {
+							== false) {
 						CEnhancedObject.htShemotAzamim.Add(__main_response,
 							"__main_response");
 					}
@@ -2046,17 +2029,17 @@ public class b4p {
 					__main_request = new HTTP.WebRequest(var__main_url);
 					htControls.Add("__main_request", __main_request);
 					if (CEnhancedObject.htShemotAzamim.Contains(__main_request)
-							== bool.Parse("false".ToLower(cul))) {
+							== false) {
 						CEnhancedObject.htShemotAzamim.Add(__main_request,
 							"__main_request");
 					}
 					__main_response.Value = __main_request.GetResponse();
 					htControls.Remove("__main_reader");
 					__main_reader = new BinaryFile.BinaryFile(__main_response
-						.GetStream(), bool.Parse("true".ToLower(cul)));
+						.GetStream(), true);
 					htControls.Add("__main_reader", __main_reader);
 					if (CEnhancedObject.htShemotAzamim.Contains(__main_reader)
-							== bool.Parse("false".ToLower(cul))) {
+							== false) {
 						CEnhancedObject.htShemotAzamim.Add(__main_reader,
 							"__main_reader");
 					}
@@ -2066,10 +2049,10 @@ public class b4p {
 						System.IO.FileAccess.ReadWrite));
 					htControls.Remove("__main_writer");
 					__main_writer = new BinaryFile.BinaryFile(((System.IO.Stream)htStreams["_main_c1"])
-						, bool.Parse("false".ToLower(cul)));
+						, false);
 					htControls.Add("__main_writer", __main_writer);
 					if (CEnhancedObject.htShemotAzamim.Contains(__main_writer)
-							== bool.Parse("false".ToLower(cul))) {
+							== false) {
 						CEnhancedObject.htShemotAzamim.Add(__main_writer,
 							"__main_writer");
 					}
@@ -2097,7 +2080,7 @@ public class b4p {
 							4096), cul);
 						__main_progressbar.Refresh();
 					}
-					if (htStreams.Contains("_main_c1") == bool.Parse("true".ToLower(cul))) {
+					if (htStreams.Contains("_main_c1") == true) {
 						((IStream)htStreams["_main_c1"]).Close();
 						htStreams.Remove("_main_c1");
 						System.GC.Collect();
@@ -2113,7 +2096,7 @@ public class b4p {
 			}
 			return "";
 		} catch (System.Exception exc) {
-			if (htStreams.Contains("_main_c1") == bool.Parse("true".ToLower(cul))) {
+			if (htStreams.Contains("_main_c1") == true) {
 				((IStream)htStreams["_main_c1"]).Close();
 				htStreams.Remove("_main_c1");
 			}
@@ -2137,7 +2120,7 @@ public class b4p {
 			__main_frmloading.show();
 			((System.Windows.Forms.Control)__main_frmloading).Refresh();
 			if ((__main_checkconnection(var__main_url) == "true")
-					== bool.Parse("true".ToLower(cul))) {
+					== true) {
 				((System.Windows.Forms.Control)htControls["__main_lblloading"])
 					.Text = "Contacting server...";
 				((System.Windows.Forms.Control)htControls["__main_lblloading"])
@@ -2146,7 +2129,7 @@ public class b4p {
 				__main_response = new HTTP.WebResponse();
 				htControls.Add("__main_response", __main_response);
 				if (CEnhancedObject.htShemotAzamim.Contains(__main_response)
-						== bool.Parse("false".ToLower(cul))) {
+						== false) {
 					CEnhancedObject.htShemotAzamim.Add(__main_response,
 						"__main_response");
 				}
@@ -2154,17 +2137,17 @@ public class b4p {
 				__main_request = new HTTP.WebRequest(var__main_url);
 				htControls.Add("__main_request", __main_request);
 				if (CEnhancedObject.htShemotAzamim.Contains(__main_request)
-						== bool.Parse("false".ToLower(cul))) {
+						== false) {
 					CEnhancedObject.htShemotAzamim.Add(__main_request,
 						"__main_request");
 				}
 				__main_response.Value = __main_request.GetResponse();
 				htControls.Remove("__main_reader");
 				__main_reader = new BinaryFile.BinaryFile(__main_response.GetStream(),
-					bool.Parse("true".ToLower(cul)));
+					true);
 				htControls.Add("__main_reader", __main_reader);
 				if (CEnhancedObject.htShemotAzamim.Contains(__main_reader)
-						== bool.Parse("false".ToLower(cul))) {
+						== false) {
 					CEnhancedObject.htShemotAzamim.Add(__main_reader,
 						"__main_reader");
 				}
@@ -2173,10 +2156,10 @@ public class b4p {
 					System.IO.FileAccess.ReadWrite));
 				htControls.Remove("__main_writer");
 				__main_writer = new BinaryFile.BinaryFile(((System.IO.Stream)htStreams["_main_c1"])
-					, bool.Parse("false".ToLower(cul)));
+					, false);
 				htControls.Add("__main_writer", __main_writer);
 				if (CEnhancedObject.htShemotAzamim.Contains(__main_writer)
-						== bool.Parse("false".ToLower(cul))) {
+						== false) {
 					CEnhancedObject.htShemotAzamim.Add(__main_writer,
 						"__main_writer");
 				}
@@ -2204,7 +2187,7 @@ public class b4p {
 						4096), cul);
 					__main_progressbar.Refresh();
 				}
-				if (htStreams.Contains("_main_c1") == bool.Parse("true".ToLower(cul))) {
+				if (htStreams.Contains("_main_c1") == true) {
 					((IStream)htStreams["_main_c1"]).Close();
 					htStreams.Remove("_main_c1");
 					System.GC.Collect();
@@ -2221,7 +2204,7 @@ public class b4p {
 			}
 			return "";
 		} catch (System.Exception exc) {
-			if (htStreams.Contains("_main_c1") == bool.Parse("true".ToLower(cul))) {
+			if (htStreams.Contains("_main_c1") == true) {
 				((IStream)htStreams["_main_c1"]).Close();
 				htStreams.Remove("_main_c1");
 			}
@@ -2282,8 +2265,7 @@ public class b4p {
 	}
 	private string __main_frmloading_show() {
 		try {
-			__main_flloading.MinimizeBox = System.Convert.ToBoolean(bool.Parse(
-				"true".ToLower(cul)));
+			__main_flloading.MinimizeBox = true;
 			return "";
 		} catch (System.Exception exc) {
 			ShowError(exc, "__main_frmloading_show");
@@ -2292,8 +2274,7 @@ public class b4p {
 	}
 	private string __main_txtsearch_lostfocus() {
 		try {
-			inputPanel.Enabled = System.Convert.ToBoolean(bool.Parse("false"
-				.ToLower(cul)));
+			inputPanel.Enabled = false;
 			return "";
 		} catch (System.Exception exc) {
 			ShowError(exc, "__main_txtsearch_lostfocus");
@@ -2303,18 +2284,16 @@ public class b4p {
 	private string __main_noconnection() {
 		try {
 			if ((__main_checkconnection("http://google.com") == "true")
-					== bool.Parse("true".ToLower(cul))) {
+					== true) {
 				__main_notif.Caption = "Connection error";
 				__main_notif.Text = "<div align=center>Unable to connect to the server. It might be experiencing difficulties.<br><br></div><div align=center><a href="
 					+ '"'.ToString(cul) + "noserver" + '"'.ToString(cul) + ">Details</a></div>";
-				__main_notif.Visible = System.Convert
-					.ToBoolean(bool.Parse("true".ToLower(cul)));
+				__main_notif.Visible = true;
 			} else {
 				__main_notif.Caption = "Connection error";
 				__main_notif.Text = "<div align=center>Unable to connect to internet. Please check your connection settings.<br><br></div><div align=center><a href="
 					+ '"'.ToString(cul) + "nointernet" + '"'.ToString(cul) + ">Details</a></div>";
-				__main_notif.Visible = System.Convert
-					.ToBoolean(bool.Parse("true".ToLower(cul)));
+				__main_notif.Visible = true;
 			}
 			return "";
 		} catch (System.Exception exc) {
@@ -2361,8 +2340,7 @@ public class b4p {
 	}
 	private string __main_txtsearch_gotfocus() {
 		try {
-			inputPanel.Enabled = System.Convert.ToBoolean(bool.Parse("true"
-				.ToLower(cul)));
+			inputPanel.Enabled = true;
 			return "";
 		} catch (System.Exception exc) {
 			ShowError(exc, "__main_txtsearch_gotfocus");
@@ -2378,13 +2356,13 @@ public class b4p {
 				= "Contacting server...";
 			((System.Windows.Forms.Control)__main_frmloading).Refresh();
 			if ((__main_checkconnection("http://downloads.example/database.gdb") == "true")
-					== bool.Parse("true".ToLower(cul))) {
+					== true) {
 				databaseUrl = "http://downloads.example/database.gdb";
 				htControls.Remove("__main_dbresponse");
 				__main_dbresponse = new HTTP.WebResponse();
 				htControls.Add("__main_dbresponse", __main_dbresponse);
 				if (CEnhancedObject.htShemotAzamim.Contains(__main_dbresponse)
-						== bool.Parse("false".ToLower(cul))) {
+						== false) {
 					CEnhancedObject.htShemotAzamim.Add(__main_dbresponse,
 						"__main_dbresponse");
 				}
@@ -2392,7 +2370,7 @@ public class b4p {
 				__main_dbrequest = new HTTP.WebRequest(databaseUrl);
 				htControls.Add("__main_dbrequest", __main_dbrequest);
 				if (CEnhancedObject.htShemotAzamim.Contains(__main_dbrequest)
-						== bool.Parse("false".ToLower(cul))) {
+						== false) {
 					CEnhancedObject.htShemotAzamim.Add(__main_dbrequest,
 						"__main_dbrequest");
 				}
@@ -2401,10 +2379,10 @@ public class b4p {
 					.Text = "Downloading...";
 				htControls.Remove("__main_reader");
 				__main_reader = new BinaryFile.BinaryFile(__main_dbresponse
-					.GetStream(), bool.Parse("true".ToLower(cul)));
+					.GetStream(), true);
 				htControls.Add("__main_reader", __main_reader);
 				if (CEnhancedObject.htShemotAzamim.Contains(__main_reader)
-						== bool.Parse("false".ToLower(cul))) {
+						== false) {
 					CEnhancedObject.htShemotAzamim.Add(__main_reader,
 						"__main_reader");
 				}
@@ -2414,10 +2392,10 @@ public class b4p {
 					.IO.FileMode.Create, System.IO.FileAccess.ReadWrite));
 				htControls.Remove("__main_writer");
 				__main_writer = new BinaryFile.BinaryFile(((System.IO.Stream)htStreams["_main_c1"])
-					, bool.Parse("false".ToLower(cul)));
+					, false);
 				htControls.Add("__main_writer", __main_writer);
 				if (CEnhancedObject.htShemotAzamim.Contains(__main_writer)
-						== bool.Parse("false".ToLower(cul))) {
+						== false) {
 					CEnhancedObject.htShemotAzamim.Add(__main_writer,
 						"__main_writer");
 				}
@@ -2430,7 +2408,7 @@ public class b4p {
 					bytesRead = System.Convert.ToString(__main_reader.ReadBytes(var__main_buffer,
 						4096), cul);
 				}
-				if (htStreams.Contains("_main_c1") == bool.Parse("true".ToLower(cul))) {
+				if (htStreams.Contains("_main_c1") == true) {
 					((IStream)htStreams["_main_c1"]).Close();
 					htStreams.Remove("_main_c1");
 					System.GC.Collect();
@@ -2448,7 +2426,7 @@ public class b4p {
 			}
 			return "";
 		} catch (System.Exception exc) {
-			if (htStreams.Contains("_main_c1") == bool.Parse("true".ToLower(cul))) {
+			if (htStreams.Contains("_main_c1") == true) {
 				((IStream)htStreams["_main_c1"]).Close();
 				htStreams.Remove("_main_c1");
 			}
@@ -2458,8 +2436,7 @@ public class b4p {
 	}
 	private string __main_frmmain_show() {
 		try {
-			__main_flmain.MinimizeBox = System.Convert.ToBoolean(bool.Parse("true"
-				.ToLower(cul)));
+			__main_flmain.MinimizeBox = true;
 			return "";
 		} catch (System.Exception exc) {
 			ShowError(exc, "__main_frmmain_show");
@@ -2469,11 +2446,11 @@ public class b4p {
 	private string __main_frminfo_close() {
 		try {
 			((System.Windows.Forms.Control)htControls["__main_panelmain"])
-				.Visible = System.Convert.ToBoolean(bool.Parse("true".ToLower(cul)));
+				.Visible = true;
 			((System.Windows.Forms.Control)htControls["__main_paneltext"])
-				.Visible = System.Convert.ToBoolean(bool.Parse("false".ToLower(cul)));
+				.Visible = false;
 			((System.Windows.Forms.Control)htControls["__main_panelpics"])
-				.Visible = System.Convert.ToBoolean(bool.Parse("false".ToLower(cul)));
+				.Visible = false;
 			string appId = var__main_app[3];
 			var__main_lastviewed = ((appId == null) ? (string.Empty) : (appId));
 			return "";
@@ -2572,17 +2549,15 @@ public class b4p {
 	private string __main_checkconnection(string var__main_url) {
 		int attempt = 0;
 		try {
-			if (((err__main_checkconnection) > double.Parse((0).ToString(cul),
-					cul) && ((err__main_checkconnection) == double.Parse(((System.Convert
-					.ToInt32((1)).ToString(cul))).ToString(cul), cul)))) {
-				err__main_checkconnection = System.Convert.ToInt32((0));
+			if (((err__main_checkconnection) > 0 && ((err__main_checkconnection) == 1))) {
+				err__main_checkconnection = 0;
 			} else {
-				attempt = System.Convert.ToInt32((1));
+				attempt = 1;
 				htControls.Remove("__main_request");
 				__main_request = new HTTP.WebRequest(var__main_url);
 				htControls.Add("__main_request", __main_request);
 				if (CEnhancedObject.htShemotAzamim.Contains(__main_request)
-						== bool.Parse("false".ToLower(cul))) {
+						== false) {
 					CEnhancedObject.htShemotAzamim.Add(__main_request,
 						"__main_request");
 				}
@@ -2590,7 +2565,7 @@ public class b4p {
 				__main_response = new HTTP.WebResponse();
 				htControls.Add("__main_response", __main_response);
 				if (CEnhancedObject.htShemotAzamim.Contains(__main_response)
-						== bool.Parse("false".ToLower(cul))) {
+						== false) {
 					CEnhancedObject.htShemotAzamim.Add(__main_response,
 						"__main_response");
 				}
@@ -2600,7 +2575,7 @@ public class b4p {
 			}
 			return "false";
 		} catch (System.Exception exc) {
-			if (attempt > double.Parse((0).ToString(cul), cul)) {
+			if (attempt > 0) {
 				lastError = exc;
 				err__main_checkconnection = attempt;
 				localVars = new string[0];
@@ -2627,36 +2602,30 @@ public class b4p {
 			if ((((var__main_y == "" ? 0 : double.Parse(var__main_y, cul)) > (__main_screen.Height
 					- (82 * (var__main_vga == "" ? 0 : double.Parse(var__main_vga,
 					cul))))))
-				== bool.Parse("true".ToLower(cul))) {
+				== true) {
 				if ((((var__main_x == "" ? 0 : double.Parse(var__main_x, cul))
 						> (System.Windows.Forms.Screen.PrimaryScreen.Bounds
 						.Width - (60 * (var__main_vga == "" ? 0 : double
 						.Parse(var__main_vga, cul))))))
-					== bool.Parse("true".ToLower(cul))) {
+					== true) {
 					if (((((System.Windows.Forms.Control)htControls["__main_panelmain"]).Visible)
 							.ToString(cul).ToLower(cul)) == "true") {
 						((System.Windows.Forms.Control)htControls["__main_panelmain"])
-							.Visible = System.Convert.ToBoolean(bool.Parse("false"
-							.ToLower(cul)));
+							.Visible = false;
 						((System.Windows.Forms.Control)htControls["__main_paneltext"])
-							.Visible = System.Convert.ToBoolean(bool.Parse("true"
-							.ToLower(cul)));
+							.Visible = true;
 					} else if (((((System.Windows.Forms.Control)htControls["__main_paneltext"]).Visible)
 							.ToString(cul).ToLower(cul)) == "true") {
 						((System.Windows.Forms.Control)htControls["__main_paneltext"])
-							.Visible = System.Convert.ToBoolean(bool.Parse("false"
-							.ToLower(cul)));
+							.Visible = false;
 						((System.Windows.Forms.Control)htControls["__main_panelpics"])
-							.Visible = System.Convert.ToBoolean(bool.Parse("true"
-							.ToLower(cul)));
+							.Visible = true;
 					} else if (((((System.Windows.Forms.Control)htControls["__main_panelpics"]).Visible)
 							.ToString(cul).ToLower(cul)) == "true") {
 						((System.Windows.Forms.Control)htControls["__main_panelpics"])
-							.Visible = System.Convert.ToBoolean(bool.Parse("false"
-							.ToLower(cul)));
+							.Visible = false;
 						((System.Windows.Forms.Control)htControls["__main_panelmain"])
-							.Visible = System.Convert.ToBoolean(bool.Parse("true"
-							.ToLower(cul)));
+							.Visible = true;
 					}
 				} else if (((var__main_x == "" ? 0 : double.Parse(var__main_x, cul))
 						> (System.Windows.Forms.Screen.PrimaryScreen.Bounds
@@ -2673,31 +2642,25 @@ public class b4p {
 						.Parse(var__main_vga, cul))))) {
 				} else if ((((var__main_x == "" ? 0 : double.Parse(var__main_x, cul))
 						< (60 * (var__main_vga == "" ? 0 : double.Parse(var__main_vga,
-						cul))))) == bool.Parse("true".ToLower(cul))) {
+						cul))))) == true) {
 					if (((((System.Windows.Forms.Control)htControls["__main_panelmain"]).Visible)
 							.ToString(cul).ToLower(cul)) == "true") {
 						((System.Windows.Forms.Control)htControls["__main_panelmain"])
-							.Visible = System.Convert.ToBoolean(bool.Parse("false"
-							.ToLower(cul)));
+							.Visible = false;
 						((System.Windows.Forms.Control)htControls["__main_panelpics"])
-							.Visible = System.Convert.ToBoolean(bool.Parse("true"
-							.ToLower(cul)));
+							.Visible = true;
 					} else if (((((System.Windows.Forms.Control)htControls["__main_paneltext"]).Visible)
 							.ToString(cul).ToLower(cul)) == "true") {
 						((System.Windows.Forms.Control)htControls["__main_paneltext"])
-							.Visible = System.Convert.ToBoolean(bool.Parse("false"
-							.ToLower(cul)));
+							.Visible = false;
 						((System.Windows.Forms.Control)htControls["__main_panelmain"])
-							.Visible = System.Convert.ToBoolean(bool.Parse("true"
-							.ToLower(cul)));
+							.Visible = true;
 					} else if (((((System.Windows.Forms.Control)htControls["__main_panelpics"]).Visible)
 							.ToString(cul).ToLower(cul)) == "true") {
 						((System.Windows.Forms.Control)htControls["__main_panelpics"])
-							.Visible = System.Convert.ToBoolean(bool.Parse("false"
-							.ToLower(cul)));
+							.Visible = false;
 						((System.Windows.Forms.Control)htControls["__main_paneltext"])
-							.Visible = System.Convert.ToBoolean(bool.Parse("true"
-							.ToLower(cul)));
+							.Visible = true;
 					}
 				}
 			}
@@ -2719,7 +2682,7 @@ public class b4p {
 	private string __main_finfoweb_click() {
 		try {
 			string website = var__main_app[7];
-			if ((LCompareEqual((website == null ? "" : website), "") == bool.Parse("false".ToLower(cul)))) {
+			if ((LCompareEqual((website == null ? "" : website), "") == false)) {
 				Other.Shell(("iexplore.exe"), ((var__main_app[7] == null) ? "" : var__main_app[7]));
 			} else {
 				((int)System.Windows.Forms.MessageBox.Show(("Developer has no website"),
