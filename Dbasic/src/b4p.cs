@@ -609,29 +609,27 @@ public class b4p {
 			screenshot.MyBitmap = Other.GetBitmapFromString((b4pdir + "\\temp.png"));
 			var__main_imgsize = __main_img.ImageSize(thumb.MyBitmap);
 			int[] imageSize = (int[])var__main_imgsize;
-			System.Windows.Forms.Control thumbControl = (System.Windows.Forms.Control)thumb;
-			System.Windows.Forms.Control screenshotControl = (System.Windows.Forms.Control)screenshot;
-			if ((double)thumbControl.Height > (double)thumbControl.Width) {
-				if ((double)imageSize[1] > (double)thumbControl.Height
-						|| (double)imageSize[0] > (double)thumbControl.Width) {
+			if (thumb.Height > thumb.Width) {
+				if (imageSize[1] > thumb.Height
+						|| imageSize[0] > thumb.Width) {
 					thumb.MyBitmap = Other.GetBitmapFromString(__main_img.ZoomImage(thumb.MyBitmap,
-						(int)((double)thumbControl.Width / (double)imageSize[0] * 100)));
+						(int)((double)thumb.Width / imageSize[0] * 100)));
 				}
-			} else if ((double)imageSize[1] > (double)thumbControl.Height
-					|| (double)imageSize[0] > (double)thumbControl.Width) {
+			} else if (imageSize[1] > thumb.Height
+					|| imageSize[0] > thumb.Width) {
 				thumb.MyBitmap = Other.GetBitmapFromString(__main_img.ZoomImage(thumb.MyBitmap,
-					(int)((double)thumbControl.Height / (double)imageSize[1] * 100)));
+					(int)((double)thumb.Height / imageSize[1] * 100)));
 			}
-			if ((double)screenshotControl.Height > (double)screenshotControl.Width) {
-				if ((double)imageSize[1] > (double)screenshotControl.Height
-						|| (double)imageSize[0] > (double)screenshotControl.Width) {
+			if (screenshot.Height > screenshot.Width) {
+				if (imageSize[1] > screenshot.Height
+						|| imageSize[0] > screenshot.Width) {
 					screenshot.MyBitmap = Other.GetBitmapFromString(__main_img.ZoomImage(screenshot.MyBitmap,
-						(int)((double)screenshotControl.Width / (double)imageSize[0] * 100)));
+						(int)((double)screenshot.Width / imageSize[0] * 100)));
 				}
-			} else if ((double)imageSize[1] > (double)screenshotControl.Height
-					|| (double)imageSize[0] > (double)screenshotControl.Width) {
+			} else if (imageSize[1] > screenshot.Height
+					|| imageSize[0] > screenshot.Width) {
 				screenshot.MyBitmap = Other.GetBitmapFromString(__main_img.ZoomImage(screenshot.MyBitmap,
-					(int)((double)screenshotControl.Height / (double)imageSize[1] * 100)));
+					(int)((double)screenshot.Height / imageSize[1] * 100)));
 			}
 			((System.Windows.Forms.Control)htControls["__main_lblscreenshot"]).Text = "Screenshot";
 			__main_imgresponse.Close();
@@ -923,7 +921,7 @@ public class b4p {
 			string description = var__main_app[10];
 			((System.Windows.Forms.Control)htControls["__main_txtinfo"]).Text
 				= (description == null ? "" : description).Replace("<br>",
-				'\r'.ToString(cul) + '\n'.ToString(cul));
+				"\r\n");
 			__main_finfofromdev.Text = "From " + (var__main_app[6] == null ? "" : var__main_app[6]);
 			__main_frminfo.show();
 			((System.Windows.Forms.Control)__main_frminfo).Refresh();
@@ -1123,7 +1121,7 @@ public class b4p {
 	}
 	private string __main_app_start() {
 		try {
-			if ((var__main_args.GetLength(0) > 0) == true) {
+			if (var__main_args.GetLength(0) > 0) {
 				string index = "0";
 				double lastArg = var__main_args.GetLength(0) - 1;
 				double current = double.Parse(index, cul);
@@ -1254,7 +1252,7 @@ public class b4p {
 				CEnhancedObject.htShemotAzamim.Add(__main_sqlread, "__main_sqlread");
 			}
 			htControls.Remove("__main_sqlcmd");
-			__main_sqlcmd = new B4PSQL.Command(("").ToString(),
+			__main_sqlcmd = new B4PSQL.Command("",
 				((B4PSQL.Connection)htControls["__main_sqlconn"]).Value);
 			htControls.Add("__main_sqlcmd", __main_sqlcmd);
 			if (CEnhancedObject.htShemotAzamim.Contains(__main_sqlcmd)
@@ -1287,13 +1285,13 @@ public class b4p {
 			}
 			__main_notif.ResponseSubmitted += new System.EventHandler(CEnhancedObject.MetapelEruim);
 			__main_notif.InitialDuration = 10000;
-			if ((("" + System.IO.File.Exists(System.IO.Path.Combine(b4pdir,
-					(b4pdir + "\\database.gdb")))).ToLower(cul) == "true")) {
+			if (System.IO.File.Exists(System.IO.Path.Combine(b4pdir,
+					(b4pdir + "\\database.gdb")))) {
 				__main_sqlconn.Open(("Data source = " + b4pdir + "\\database.gdb"));
-			} else if (((int)System.Windows.Forms.MessageBox.Show(("Database not found, download database?"),
+			} else if (System.Windows.Forms.MessageBox.Show(("Database not found, download database?"),
 					("No database"), System.Windows.Forms.MessageBoxButtons.YesNo,
 					System.Windows.Forms.MessageBoxIcon.Error,
-					System.Windows.Forms.MessageBoxDefaultButton.Button1)).ToString(cul) == "6") {
+					System.Windows.Forms.MessageBoxDefaultButton.Button1) == System.Windows.Forms.DialogResult.Yes) {
 				__main_updatedb();
 			} else {
 				if (mainForm != null) {
@@ -1436,7 +1434,7 @@ public class b4p {
 			tblList.AddEvents();
 			((System.Windows.Forms.Control)htControls["__main_tbllist"]).Visible
 				= false;
-			if (LCompareEqual(var__main_vga, "2") == true) {
+			if (LCompareEqual(var__main_vga, "2")) {
 				((System.Windows.Forms.Control)htControls["__main_txtsearch"]).Font
 					= new System.Drawing.Font(((System.Windows.Forms.Control)htControls
 					["__main_txtsearch"]).Font.Name,
@@ -1590,8 +1588,7 @@ public class b4p {
 			__main_flinfo.SetFontStyle(CEnhancedObject.GetControlStringOrRef("main",
 				"LblDev"), true, false, false, false);
 			__main_flinfo.TextAlignment(CEnhancedObject.GetControlStringOrRef("main",
-				"LblDev"), System.Convert.ToInt32((__main_flinfo.alCenter)
-				.ToString(cul)));
+				"LblDev"), __main_flinfo.alCenter);
 			((System.Windows.Forms.Control)htControls["__main_lbldev"]).BackColor
 				= System.Drawing.Color.FromArgb((255), (200), (200));
 			((System.Windows.Forms.Control)htControls["__main_lbldev"]).Font = new
@@ -1616,8 +1613,7 @@ public class b4p {
 			htControls.Remove(lblDev2.name);
 			htControls.Add(lblDev2.name, lblDev2);
 			__main_flinfo.TextAlignment(CEnhancedObject.GetControlStringOrRef("main",
-				"LblDev2"), System.Convert.ToInt32((__main_flinfo.alCenter)
-				.ToString(cul)));
+				"LblDev2"), __main_flinfo.alCenter);
 			((System.Windows.Forms.Control)htControls["__main_lbldev2"]).BackColor
 				= System.Drawing.Color.FromArgb((255), (255), (255));
 			((System.Windows.Forms.Control)htControls["__main_lbldev2"]).Font = new
@@ -1644,8 +1640,7 @@ public class b4p {
 			__main_flinfo.SetFontStyle(CEnhancedObject.GetControlStringOrRef("main",
 				"LblWeb"), true, false, false, false);
 			__main_flinfo.TextAlignment(CEnhancedObject.GetControlStringOrRef("main",
-				"LblWeb"), System.Convert.ToInt32((__main_flinfo.alCenter)
-				.ToString(cul)));
+				"LblWeb"), __main_flinfo.alCenter);
 			((System.Windows.Forms.Control)htControls["__main_lblweb"]).BackColor
 				= System.Drawing.Color.FromArgb((255), (200), (200));
 			((System.Windows.Forms.Control)htControls["__main_lblweb"]).Font = new
@@ -1670,8 +1665,7 @@ public class b4p {
 			htControls.Remove(lblWeb2.name);
 			htControls.Add(lblWeb2.name, lblWeb2);
 			__main_flinfo.TextAlignment(CEnhancedObject.GetControlStringOrRef("main",
-				"LblWeb2"), System.Convert.ToInt32((__main_flinfo.alCenter)
-				.ToString(cul)));
+				"LblWeb2"), __main_flinfo.alCenter);
 			((System.Windows.Forms.Control)htControls["__main_lblweb2"]).BackColor
 				= System.Drawing.Color.FromArgb((255), (255), (255));
 			((System.Windows.Forms.Control)htControls["__main_lblweb2"]).Font = new
@@ -1698,8 +1692,7 @@ public class b4p {
 			__main_flinfo.SetFontStyle(CEnhancedObject.GetControlStringOrRef("main",
 				"LblAppID"), true, false, false, false);
 			__main_flinfo.TextAlignment(CEnhancedObject.GetControlStringOrRef("main",
-				"LblAppID"), System.Convert.ToInt32((__main_flinfo.alCenter)
-				.ToString(cul)));
+				"LblAppID"), __main_flinfo.alCenter);
 			((System.Windows.Forms.Control)htControls["__main_lblappid"]).BackColor
 				= System.Drawing.Color.FromArgb((255), (200), (200));
 			((System.Windows.Forms.Control)htControls["__main_lblappid"]).Font = new
@@ -1724,8 +1717,7 @@ public class b4p {
 			htControls.Remove(lblAppId2.name);
 			htControls.Add(lblAppId2.name, lblAppId2);
 			__main_flinfo.TextAlignment(CEnhancedObject.GetControlStringOrRef("main",
-				"LblAppID2"), System.Convert.ToInt32((__main_flinfo.alCenter)
-				.ToString(cul)));
+				"LblAppID2"), __main_flinfo.alCenter);
 			((System.Windows.Forms.Control)htControls["__main_lblappid2"]).BackColor
 				= System.Drawing.Color.FromArgb((255), (255), (255));
 			((System.Windows.Forms.Control)htControls["__main_lblappid2"]).Font = new
@@ -1823,8 +1815,7 @@ public class b4p {
 			__main_flinfo.SetFontStyle(CEnhancedObject.GetControlStringOrRef("main",
 				"LblDesc"), true, false, false, false);
 			__main_flinfo.TextAlignment(CEnhancedObject.GetControlStringOrRef("main",
-				"LblDesc"), System.Convert.ToInt32((__main_flinfo.alCenter)
-				.ToString(cul)));
+				"LblDesc"), __main_flinfo.alCenter);
 			((System.Windows.Forms.Control)htControls["__main_lbldesc"]).BackColor
 				= System.Drawing.Color.FromArgb((255), (200), (200));
 			((System.Windows.Forms.Control)htControls["__main_lbldesc"]).Font = new
@@ -1903,8 +1894,7 @@ public class b4p {
 			__main_flinfo.SetFontStyle(CEnhancedObject.GetControlStringOrRef("main",
 				"LblScreenshot"), true, false, false, false);
 			__main_flinfo.TextAlignment(CEnhancedObject.GetControlStringOrRef("main",
-				"LblScreenshot"), System.Convert.ToInt32((__main_flinfo.alCenter)
-				.ToString(cul)));
+				"LblScreenshot"), __main_flinfo.alCenter);
 			((System.Windows.Forms.Control)htControls["__main_lblscreenshot"])
 				.BackColor = System.Drawing.Color.FromArgb((255), (200), (200));
 			((System.Windows.Forms.Control)htControls["__main_lblscreenshot"]).Font
@@ -2009,14 +1999,12 @@ public class b4p {
 		try {
 			__main_frmloading.show();
 			((System.Windows.Forms.Control)__main_frmloading).Refresh();
-			if (((int)((System.Windows.Forms.CommonDialog)__main_savedialog)
-					.ShowDialog()).ToString(cul) != (2).ToString(cul)) {
+			if (__main_savedialog.ShowDialog() != System.Windows.Forms.DialogResult.Cancel) {
 				((System.Windows.Forms.Control)htControls["__main_lblloading"])
 					.Text = "Contacting server...";
 				((System.Windows.Forms.Control)htControls["__main_lblloading"])
 					.Refresh();
-				if ((__main_checkconnection(var__main_url) == "true")
-						== true) {
+				if (__main_checkconnection(var__main_url) == "true") {
 					htControls.Remove("__main_response");
 					__main_response = new HTTP.WebResponse();
 					htControls.Add("__main_response", __main_response);
@@ -2044,7 +2032,7 @@ public class b4p {
 							"__main_reader");
 					}
 					htStreams.Add("_main_c1", new CStreamRandom(System.IO.Path.Combine(
-						b4pdir, ((System.Windows.Forms.FileDialog)__main_savedialog).FileName),
+						b4pdir, __main_savedialog.FileName),
 						System.IO.FileMode.Create,
 						System.IO.FileAccess.ReadWrite));
 					htControls.Remove("__main_writer");
@@ -2057,8 +2045,8 @@ public class b4p {
 							"__main_writer");
 					}
 					var__main_buffer = new byte[4096];
-					__main_progressbar.Maximum = System.Convert.ToInt32((__main_response
-						.ContentLength).ToString(cul));
+					__main_progressbar.Maximum = System.Convert.ToInt32(__main_response
+						.ContentLength);
 					((System.Windows.Forms.Control)htControls["__main_lblloading"])
 						.Text = "Downloading "
 						+ ((var__main_app[0] == null) ? "" : var__main_app[0])
@@ -2080,7 +2068,7 @@ public class b4p {
 							4096), cul);
 						__main_progressbar.Refresh();
 					}
-					if (htStreams.Contains("_main_c1") == true) {
+					if (htStreams.Contains("_main_c1")) {
 						((IStream)htStreams["_main_c1"]).Close();
 						htStreams.Remove("_main_c1");
 						System.GC.Collect();
@@ -2096,7 +2084,7 @@ public class b4p {
 			}
 			return "";
 		} catch (System.Exception exc) {
-			if (htStreams.Contains("_main_c1") == true) {
+			if (htStreams.Contains("_main_c1")) {
 				((IStream)htStreams["_main_c1"]).Close();
 				htStreams.Remove("_main_c1");
 			}
@@ -2119,8 +2107,7 @@ public class b4p {
 		try {
 			__main_frmloading.show();
 			((System.Windows.Forms.Control)__main_frmloading).Refresh();
-			if ((__main_checkconnection(var__main_url) == "true")
-					== true) {
+			if (__main_checkconnection(var__main_url) == "true") {
 				((System.Windows.Forms.Control)htControls["__main_lblloading"])
 					.Text = "Contacting server...";
 				((System.Windows.Forms.Control)htControls["__main_lblloading"])
@@ -2164,8 +2151,8 @@ public class b4p {
 						"__main_writer");
 				}
 				var__main_buffer = new byte[4096];
-				__main_progressbar.Maximum = System.Convert.ToInt32((__main_response
-					.ContentLength).ToString(cul));
+				__main_progressbar.Maximum = System.Convert.ToInt32(__main_response
+					.ContentLength);
 				((System.Windows.Forms.Control)htControls["__main_lblloading"])
 					.Text = "Downloading"
 					+ ((var__main_app[0] == null) ? "" : var__main_app[0])
@@ -2187,7 +2174,7 @@ public class b4p {
 						4096), cul);
 					__main_progressbar.Refresh();
 				}
-				if (htStreams.Contains("_main_c1") == true) {
+				if (htStreams.Contains("_main_c1")) {
 					((IStream)htStreams["_main_c1"]).Close();
 					htStreams.Remove("_main_c1");
 					System.GC.Collect();
@@ -2195,8 +2182,8 @@ public class b4p {
 				__main_response.Close();
 				((System.Windows.Forms.Control)htControls["__main_lblloading"])
 					.Refresh();
-				Other.Shell(("wceload.exe"), ('"'.ToString(cul) + var__main_localfile
-					+ '"'.ToString(cul)));
+				Other.Shell(("wceload.exe"), ("\"" + var__main_localfile
+					+ "\""));
 				__main_frmloading.close();
 			} else {
 				__main_frmloading.close();
@@ -2204,7 +2191,7 @@ public class b4p {
 			}
 			return "";
 		} catch (System.Exception exc) {
-			if (htStreams.Contains("_main_c1") == true) {
+			if (htStreams.Contains("_main_c1")) {
 				((IStream)htStreams["_main_c1"]).Close();
 				htStreams.Remove("_main_c1");
 			}
@@ -2229,16 +2216,16 @@ public class b4p {
 			response = __main_notif.Response.ToLower(cul);
 			while (true) {
 				if ((response) == ("nointernet")) {
-					((int)System.Windows.Forms.MessageBox.Show("If you get this error, you are not connected to internet. Please check your connection settings and make sure you have access to internet.",
+					System.Windows.Forms.MessageBox.Show("If you get this error, you are not connected to internet. Please check your connection settings and make sure you have access to internet.",
 						("Information"), (System.Windows.Forms.MessageBoxButtons.OK), (
 						System.Windows.Forms.MessageBoxIcon.Question), System.Windows
-						.Forms.MessageBoxDefaultButton.Button1)).ToString(cul);
+						.Forms.MessageBoxDefaultButton.Button1);
 					handled = true;
 				} else if ((response) == ("noserver")) {
-					((int)System.Windows.Forms.MessageBox.Show("If you get this error, the Gecko server you are trying to reach is experiencing difficulties. Try again later and report the problem if it persists.",
+					System.Windows.Forms.MessageBox.Show("If you get this error, the Gecko server you are trying to reach is experiencing difficulties. Try again later and report the problem if it persists.",
 						("Information"), (System.Windows.Forms.MessageBoxButtons.OK), (
 						System.Windows.Forms.MessageBoxIcon.Question), System.Windows
-						.Forms.MessageBoxDefaultButton.Button1)).ToString(cul);
+						.Forms.MessageBoxDefaultButton.Button1);
 					handled = true;
 				} else if ((response) == ("reportdeadlink")) {
 					handled = true;
@@ -2283,16 +2270,15 @@ public class b4p {
 	}
 	private string __main_noconnection() {
 		try {
-			if ((__main_checkconnection("http://google.com") == "true")
-					== true) {
+			if (__main_checkconnection("http://google.com") == "true") {
 				__main_notif.Caption = "Connection error";
 				__main_notif.Text = "<div align=center>Unable to connect to the server. It might be experiencing difficulties.<br><br></div><div align=center><a href="
-					+ '"'.ToString(cul) + "noserver" + '"'.ToString(cul) + ">Details</a></div>";
+					+ "\"noserver\">Details</a></div>";
 				__main_notif.Visible = true;
 			} else {
 				__main_notif.Caption = "Connection error";
 				__main_notif.Text = "<div align=center>Unable to connect to internet. Please check your connection settings.<br><br></div><div align=center><a href="
-					+ '"'.ToString(cul) + "nointernet" + '"'.ToString(cul) + ">Details</a></div>";
+					+ "\"nointernet\">Details</a></div>";
 				__main_notif.Visible = true;
 			}
 			return "";
@@ -2320,11 +2306,11 @@ public class b4p {
 						.Text = __main_hardware.GetClipboardData();
 					handled = true;
 				} else if ((selected) == ("Help")) {
-					((int)System.Windows.Forms.MessageBox.Show(("Enter a keyword, a developer name, an AppID or a DevID in this box and click "
-						+ '"'.ToString(cul) + "Go" + '"'.ToString(cul) + " to search"), (
+					System.Windows.Forms.MessageBox.Show(("Enter a keyword, a developer name, an AppID or a DevID in this box and click "
+						+ "\"Go\" to search"), (
 						"Tips"), (System.Windows.Forms.MessageBoxButtons.OK), (System.Windows
 						.Forms.MessageBoxIcon.Question), System.Windows.Forms.MessageBoxDefaultButton
-						.Button1)).ToString(cul);
+						.Button1);
 					handled = true;
 				}
 				if (handled == true || selected != string.Empty) {
@@ -2355,8 +2341,7 @@ public class b4p {
 			((System.Windows.Forms.Control)htControls["__main_lblloading"]).Text
 				= "Contacting server...";
 			((System.Windows.Forms.Control)__main_frmloading).Refresh();
-			if ((__main_checkconnection("http://downloads.example/database.gdb") == "true")
-					== true) {
+			if (__main_checkconnection("http://downloads.example/database.gdb") == "true") {
 				databaseUrl = "http://downloads.example/database.gdb";
 				htControls.Remove("__main_dbresponse");
 				__main_dbresponse = new HTTP.WebResponse();
@@ -2408,7 +2393,7 @@ public class b4p {
 					bytesRead = System.Convert.ToString(__main_reader.ReadBytes(var__main_buffer,
 						4096), cul);
 				}
-				if (htStreams.Contains("_main_c1") == true) {
+				if (htStreams.Contains("_main_c1")) {
 					((IStream)htStreams["_main_c1"]).Close();
 					htStreams.Remove("_main_c1");
 					System.GC.Collect();
@@ -2426,7 +2411,7 @@ public class b4p {
 			}
 			return "";
 		} catch (System.Exception exc) {
-			if (htStreams.Contains("_main_c1") == true) {
+			if (htStreams.Contains("_main_c1")) {
 				((IStream)htStreams["_main_c1"]).Close();
 				htStreams.Remove("_main_c1");
 			}
@@ -2599,29 +2584,24 @@ public class b4p {
 	}
 	private string __main_frminfo_mouseup(string var__main_x, string var__main_y) {
 		try {
-			if ((((var__main_y == "" ? 0 : double.Parse(var__main_y, cul)) > (__main_screen.Height
+			if (((var__main_y == "" ? 0 : double.Parse(var__main_y, cul)) > (__main_screen.Height
 					- (82 * (var__main_vga == "" ? 0 : double.Parse(var__main_vga,
-					cul))))))
-				== true) {
-				if ((((var__main_x == "" ? 0 : double.Parse(var__main_x, cul))
+					cul)))))) {
+				if (((var__main_x == "" ? 0 : double.Parse(var__main_x, cul))
 						> (System.Windows.Forms.Screen.PrimaryScreen.Bounds
 						.Width - (60 * (var__main_vga == "" ? 0 : double
-						.Parse(var__main_vga, cul))))))
-					== true) {
-					if (((((System.Windows.Forms.Control)htControls["__main_panelmain"]).Visible)
-							.ToString(cul).ToLower(cul)) == "true") {
+						.Parse(var__main_vga, cul)))))) {
+					if (((System.Windows.Forms.Control)htControls["__main_panelmain"]).Visible) {
 						((System.Windows.Forms.Control)htControls["__main_panelmain"])
 							.Visible = false;
 						((System.Windows.Forms.Control)htControls["__main_paneltext"])
 							.Visible = true;
-					} else if (((((System.Windows.Forms.Control)htControls["__main_paneltext"]).Visible)
-							.ToString(cul).ToLower(cul)) == "true") {
+					} else if (((System.Windows.Forms.Control)htControls["__main_paneltext"]).Visible) {
 						((System.Windows.Forms.Control)htControls["__main_paneltext"])
 							.Visible = false;
 						((System.Windows.Forms.Control)htControls["__main_panelpics"])
 							.Visible = true;
-					} else if (((((System.Windows.Forms.Control)htControls["__main_panelpics"]).Visible)
-							.ToString(cul).ToLower(cul)) == "true") {
+					} else if (((System.Windows.Forms.Control)htControls["__main_panelpics"]).Visible) {
 						((System.Windows.Forms.Control)htControls["__main_panelpics"])
 							.Visible = false;
 						((System.Windows.Forms.Control)htControls["__main_panelmain"])
@@ -2640,23 +2620,20 @@ public class b4p {
 						&& ((var__main_x == "" ? 0 : double.Parse(var__main_x, cul))
 						< (120 * (var__main_vga == "" ? 0 : double
 						.Parse(var__main_vga, cul))))) {
-				} else if ((((var__main_x == "" ? 0 : double.Parse(var__main_x, cul))
+				} else if (((var__main_x == "" ? 0 : double.Parse(var__main_x, cul))
 						< (60 * (var__main_vga == "" ? 0 : double.Parse(var__main_vga,
-						cul))))) == true) {
-					if (((((System.Windows.Forms.Control)htControls["__main_panelmain"]).Visible)
-							.ToString(cul).ToLower(cul)) == "true") {
+						cul))))) {
+					if (((System.Windows.Forms.Control)htControls["__main_panelmain"]).Visible) {
 						((System.Windows.Forms.Control)htControls["__main_panelmain"])
 							.Visible = false;
 						((System.Windows.Forms.Control)htControls["__main_panelpics"])
 							.Visible = true;
-					} else if (((((System.Windows.Forms.Control)htControls["__main_paneltext"]).Visible)
-							.ToString(cul).ToLower(cul)) == "true") {
+					} else if (((System.Windows.Forms.Control)htControls["__main_paneltext"]).Visible) {
 						((System.Windows.Forms.Control)htControls["__main_paneltext"])
 							.Visible = false;
 						((System.Windows.Forms.Control)htControls["__main_panelmain"])
 							.Visible = true;
-					} else if (((((System.Windows.Forms.Control)htControls["__main_panelpics"]).Visible)
-							.ToString(cul).ToLower(cul)) == "true") {
+					} else if (((System.Windows.Forms.Control)htControls["__main_panelpics"]).Visible) {
 						((System.Windows.Forms.Control)htControls["__main_panelpics"])
 							.Visible = false;
 						((System.Windows.Forms.Control)htControls["__main_paneltext"])
@@ -2685,10 +2662,10 @@ public class b4p {
 			if ((LCompareEqual((website == null ? "" : website), "") == false)) {
 				Other.Shell(("iexplore.exe"), ((var__main_app[7] == null) ? "" : var__main_app[7]));
 			} else {
-				((int)System.Windows.Forms.MessageBox.Show(("Developer has no website"),
+				System.Windows.Forms.MessageBox.Show(("Developer has no website"),
 					("This developer does not have a website."), (System.Windows.Forms.MessageBoxButtons
 					.OK), (System.Windows.Forms.MessageBoxIcon.Exclamation), (System
-					.Windows.Forms.MessageBoxDefaultButton.Button1))).ToString(cul);
+					.Windows.Forms.MessageBoxDefaultButton.Button1));
 			}
 			return "";
 		} catch (System.Exception exc) {
